@@ -1,0 +1,25 @@
+using UnityEngine;
+using uFrame;
+using uFrame.Attributes;
+using uFrame.IOC;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.Kernel;
+using uFrame.MVVM.Bindings;
+using uFrame.MVVM.Commands;
+
+namespace BlockingFiveNamespace {
+public class OnMatchoverMenuCommand : uFrame.MVVM.ViewModelCommand {
+	
+	/// <summary>
+	/// Stays null until set; OnMatchoverMenuHandler passes it on to OnMatchoverMenu without
+	/// checking it.
+	/// </summary>
+	private string _Argument;
+
+	public string Argument {
+		get { return _Argument; }
+		set { _Argument = value; }
+	}
+}
+}

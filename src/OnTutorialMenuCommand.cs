@@ -1,0 +1,25 @@
+using UnityEngine;
+using uFrame;
+using uFrame.Attributes;
+using uFrame.IOC;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.Kernel;
+using uFrame.MVVM.Bindings;
+using uFrame.MVVM.Commands;
+
+namespace BlockingFiveNamespace {
+public class OnTutorialMenuCommand : uFrame.MVVM.ViewModelCommand {
+	
+	/// <summary>
+	/// Stays null until set; OnTutorialMenuHandler passes it on to OnTutorialMenu without checking
+	/// it.
+	/// </summary>
+	private string _Argument;
+
+	public string Argument {
+		get { return _Argument; }
+		set { _Argument = value; }
+	}
+}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using uFrame;
+using uFrame.Attributes;
+using uFrame.IOC;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Bindings;
+using uFrame.MVVM.Commands;
+using uFrame.MVVM.Events;
+using uFrame.MVVM.Services;
+
+namespace BlockingFiveNamespace {
+/// <summary>
+/// Adds nothing to its base; its only data is IsVisible, inherited from the base, which defaults to
+/// false.
+/// </summary>
+public class ShowOptionsCommand : ShowOptionsCommandBase  {
+	
+}
+}
