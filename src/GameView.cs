@@ -32,6 +32,8 @@ namespace BlockingFiveNamespace
         public override void Bind()
         {
             base.Bind();
+            // The options' audio switch mutes or unmutes all sound.
+            this.BindProperty(Game.IsAudioOnProperty, on => DarkTonic.MasterAudio.MasterAudio.MixerMuted = !on, false);
         }
 
         public override void KernelLoaded()
@@ -108,9 +110,8 @@ namespace BlockingFiveNamespace
             else
             {
                 // The state is saved before pausing, because afterwards CurrentState is Paused.
-                // Focus and pause can both fire, and the second save then overwrites this with
-                // Paused.
-                _lastState = Game.GameState.StateMachine.CurrentState;
+                // Focus and pause can both fire; only the first one saves the state.
+                if (!(Game.GameState is GamePaused)) _lastState = Game.GameState.StateMachine.CurrentState;
                 Game.GameStateProperty.Transition(GameTrans.Paused.ToString());
             }
         }
@@ -124,7 +125,7 @@ namespace BlockingFiveNamespace
 
             if (pause)
             {
-                _lastState = Game.GameState.StateMachine.CurrentState;
+                if (!(Game.GameState is GamePaused)) _lastState = Game.GameState.StateMachine.CurrentState;
                 Game.GameStateProperty.Transition(GameTrans.Paused.ToString());
             }
             else

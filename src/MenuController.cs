@@ -114,6 +114,8 @@ namespace BlockingFiveNamespace {
 		public override void MainMenu(MenuViewModel viewModel) {
 			base.MainMenu(viewModel);
 				viewModel.MenuStateProperty.Transition(MenuTrans.Main.ToString());
+			// Back from options, setup or multiplayer returns here.
+			viewModel.BackState = viewModel.MenuState;
 		}
 		public override void OnShowOptionsMenu(MenuViewModel viewModel, bool visible) {
 			base.OnShowOptionsMenu(viewModel, visible);
@@ -233,6 +235,19 @@ namespace BlockingFiveNamespace {
 		}
 		public override void MenuSetupMatch(MenuViewModel viewModel) {
 			base.MenuSetupMatch(viewModel);
+			// The switch and, when it is on, the names in use are saved under the keys they
+			// are loaded from.
+			ES2.Save(viewModel.IsRememberNames, "RememberNames");
+			if (viewModel.IsRememberNames)
+			{
+				if (Game.GameMode == GameModes.Machine) ES2.Save(Game.NameP1, "HumanPlayerName");
+				if (Game.GameMode == GameModes.Tutorial) ES2.Save(Game.NameP1, "NewbPlayerName");
+				if (Game.GameMode == GameModes.Hotseat)
+				{
+					ES2.Save(Game.NameP1, "HotseatP1Name");
+					ES2.Save(Game.NameP2, "HotseatP2Name");
+				}
+			}
 			Publish(new SetupMatchEvent());
 		}
 		public override void MenuStartMatch(MenuViewModel viewModel) {

@@ -275,6 +275,10 @@ namespace BlockingFiveNamespace
         public override void Load()
         {
             base.Load();
+            // The dialog and tutorial screens have no view of their own, so their view models
+            // are created here, where the screens' loader does its setup.
+            this.DialogController.CreateDialog();
+            this.TutorialController.CreateTutorial();
         }
     }
 }

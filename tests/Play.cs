@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Linq;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Builds the start's scene and runs typed commands on it, as `dotnet run --project host` does.
+    /// Each play has its own save file and a seeded random generator.
+    /// </summary>
+    public class Play
+    {
+        public readonly StringWriter Log = new StringWriter();
+        public readonly Scene Scene;
+
+        public Play(int seed = 1, string saveFile = null)
+        {
+            ES2.FilePath = saveFile ?? Path.Combine(Path.GetTempPath(), "bf-" + Guid.NewGuid() + ".json");
+            Scene = Scene.Build(Log);
+            UnityEngine.Random.InitState(seed);
+            EngineLoop.Frame();
+        }
+
+        public Play Do(params string[] lines)
+        {
+            foreach (var line in lines) Scene.Run(line);
+            return this;
+        }
+
+        /// <summary>The state-change lines logged so far for one label, e.g. "Menu.MenuState".</summary>
+        public string[] Changes(string label)
+        {
+            return Log.ToString().Split('\n').Where(l => l.Contains("] " + label + ":"))
+                .Select(l => l.Substring(l.IndexOf(": ") + 2).Trim()).ToArray();
+        }
+
+        public string State(string label)
+        {
+            return Changes(label).LastOrDefault();
+        }
+    }
+}
