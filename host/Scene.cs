@@ -67,7 +67,7 @@ namespace Host
             kernel.AddComponent<NoesisSystemLoader>();
             scene.MatchService = kernel.AddComponent<MatchService>();
             kernel.AddComponent<GameService>();
-            kernel.AddComponent<StateLog>().Scene = scene;
+            StateMachine.Changed = scene.LogState;
 
             var backcolor = new GameObject("Backcolor");
             backcolor.AddComponent<LightningBoltScript>();
@@ -143,11 +143,11 @@ namespace Host
             yield return ("Game", Game);
             yield return ("Match", Match);
             yield return ("Time", Time);
-            yield return ("Camera", CameraView.GameCamera);
+            yield return ("GameCamera", CameraView.GameCamera);
             yield return ("Backcolor", BackcolorView.Backcolor);
             yield return ("Machine", MachineView.Machine);
             yield return ("Menu", Menu);
-            yield return ("Hud", Hud);
+            yield return ("HUD", Hud);
             yield return ("Dialog", Dialog);
             yield return ("Tutorial", Tutorial);
         }
@@ -159,30 +159,11 @@ namespace Host
                 .Select(p => (p.Name.Replace("Property", ""), (StateMachine)p.GetValue(model)));
         }
 
-        /// <summary>Starts the state log once the view models are bound, before any view's KernelLoaded.</summary>
-        class StateLog : uFrameComponent
+        /// <summary>Prints each state change as it happens, with the engine time (tiles aside).</summary>
+        void LogState(StateMachine machine)
         {
-            public Scene Scene;
-
-            public override void KernelLoaded()
-            {
-                Scene.WatchStates();
-            }
-        }
-
-        /// <summary>Prints each state change as it happens, with the engine time.</summary>
-        void WatchStates()
-        {
-            IntroView.Intro.IntroStepProperty.Subscribe(step => Log("Intro.IntroStep", step.ToString()));
-            foreach (var (name, model) in Models())
-            {
-                if (model == null) continue;
-                foreach (var (prop, machine) in Machines(model))
-                {
-                    var label = name + "." + prop;
-                    machine.Subscribe(state => Log(label, state == null ? "-" : state.Name));
-                }
-            }
+            if (machine.Owner == null || machine.Owner is TileViewModel) return;
+            Log(machine.Owner.GetType().Name.Replace("ViewModel", "") + "." + machine.PropertyName, machine.Value == null ? "-" : machine.Value.Name);
         }
 
         void Log(string label, string value)
@@ -288,6 +269,7 @@ namespace Host
             _out.WriteLine(string.Format(CultureInfo.InvariantCulture, "time {0:0.00}  mode {1}  {2} vs {3}  score {4}:{5}  blocks {6}:{7}  first to {8}  turn {9}  touch {10}",
                 UnityEngine.Time.time, Game.GameMode, Game.NameP1, Game.NameP2, Match.ScoreP1, Match.ScoreP2,
                 Match.BlocksP1, Match.BlocksP2, Match.FirstTo, Match.IsP1Turn ? "P1" : "P2", Match.IsTouchAllowed));
+            _out.WriteLine("intro step " + IntroView.Intro.IntroStep);
             _out.WriteLine("clock " + Time.Delay + "  P1 " + Time.DelayP1 + "  P2 " + Time.DelayP2);
             _out.WriteLine("menu labels '" + Menu.P1Wininfo + "' '" + Menu.P2Wininfo + "'  remember names " + Menu.IsRememberNames + "  audio " + Game.IsAudioOn);
             _out.WriteLine("dialog: " + (Dialog.DialogText ?? "").Replace("\n", " "));

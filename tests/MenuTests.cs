@@ -30,7 +30,7 @@ namespace Tests
             var play = AtMainMenu().Do("menu OptionsMenu", "menu MenuBack");
             Assert.Equal("MenuMain", play.State("Menu.MenuState"));
             play.Do("menu MenuHotseat", "menu MenuBack");
-            Assert.Equal(new[] { "MenuMain", "MenuOptions", "MenuMain", "MenuSetup", "MenuMain" }, play.Changes("Menu.MenuState"));
+            Assert.Equal(new[] { "MenuIdle", "MenuMain", "MenuOptions", "MenuMain", "MenuSetup", "MenuMain" }, play.Changes("Menu.MenuState"));
         }
 
         [Fact]
@@ -110,7 +110,7 @@ namespace Tests
             play.Do("pause 0", "focus 1");
             Assert.Equal("GameMenu", play.State("Game.GameState"));
             play = new Play().Do("wait 1", "pause 1", "focus 0", "focus 1", "pause 0");
-            Assert.Equal(new[] { "GameIntro", "GamePaused", "GameIntro" }, play.Changes("Game.GameState"));
+            Assert.Equal(new[] { "GameLoading", "GameIntro", "GamePaused", "GameIntro" }, play.Changes("Game.GameState"));
         }
     }
 }

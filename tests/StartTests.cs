@@ -12,11 +12,12 @@ namespace Tests
             Assert.Equal("GameIntro", play.Scene.Game.GameState.Name);
             Assert.Equal("BcIntro", play.Scene.BackcolorView.Backcolor.BackcolorState.Name);
             Assert.Equal("CamMenu", play.Scene.CameraView.GameCamera.CameraState.Name);
-            play.Do("wait 7.5");
-            Assert.Contains("[   0.12] Intro.IntroStep: 1", play.Log.ToString());
-            Assert.Contains("[   2.02] Intro.IntroStep: 2", play.Log.ToString());
-            Assert.Contains("[   3.02] Intro.IntroStep: 3", play.Log.ToString());
-            Assert.Contains("[   7.02] Intro.IntroStep: 4", play.Log.ToString());
+            var steps = new System.Collections.Generic.List<int>();
+            for (var i = 0; i < 8 / 0.1; i++) steps.Add(play.Do("wait 0.1").Scene.IntroView.Intro.IntroStep);
+            Assert.Equal(0, steps.IndexOf(1));
+            Assert.Equal(19, steps.IndexOf(2));
+            Assert.Equal(29, steps.IndexOf(3));
+            Assert.Equal(69, steps.IndexOf(4));
         }
 
         [Fact]

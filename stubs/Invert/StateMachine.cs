@@ -1,6 +1,7 @@
 // Stand-in for Invert's state machines (Invert.StateMachine) and the attributes the states carry
 // (Invert.Attributes): a state machine is a P<State> whose states and transitions are wired in Compose;
 // Transition(name) follows the transition the current state maps to that trigger name, or does nothing.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using uFrame.MVVM;
@@ -78,6 +79,14 @@ namespace Invert.StateMachine
             Compose(states);
             States = states;
             Value = StartState;
+        }
+
+        /// <summary>Told of every state change before the machine's subscribers; the start logs them with it.</summary>
+        public static Action<StateMachine> Changed;
+
+        protected override void OnSet()
+        {
+            Changed?.Invoke(this);
         }
 
         public virtual State StartState

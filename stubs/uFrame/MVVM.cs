@@ -110,9 +110,15 @@ namespace uFrame.MVVM
                 var old = _value;
                 LastValue = old;
                 _value = value;
+                OnSet();
                 foreach (var h in _handlers.ToArray())
                     if (!h.Disposed) h.Action(old, value);
             }
+        }
+
+        /// <summary>Runs on each set, before the subscribers hear of it.</summary>
+        protected virtual void OnSet()
+        {
         }
 
         /// <summary>The value before the last set.</summary>
