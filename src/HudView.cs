@@ -8,6 +8,15 @@ namespace BlockingFiveNamespace {
     public class HudView : HudViewBase {
         
         /// <summary>
+        /// The HUD set up for a new match goes on to the first move (HudSetup leaves only by
+        /// NextMove).
+        /// </summary>
+        public override void OnHudSetup() {
+            base.OnHudSetup();
+            ExecuteResumeHud();
+        }
+        
+        /// <summary>
         /// The HUD's options button: shows the options over the running match.
         /// </summary>
         public virtual void ExecuteShowOptions() {

@@ -32,6 +32,25 @@ namespace Tests
             return this;
         }
 
+        /// <summary>A hotseat match set up from the main menu on a board with the given number of block
+        /// and short tiles each, waited until the first move.</summary>
+        public static Play Hotseat(int blocks = 0, int firstTo = 3, int seed = 1)
+        {
+            return new Play(seed).Do("wait 8", "menu MenuHotseat", "set Match.NumBlocks " + blocks,
+                "set Match.FirstTo " + firstTo, "menu MenuSetupMatch", "wait 4.5");
+        }
+
+        /// <summary>A tap on a tile, then the wait until the turn has passed.</summary>
+        public Play Move(int row, int column)
+        {
+            return Do("tap " + row + " " + column, "wait 1");
+        }
+
+        public BlockingFiveNamespace.TileViewModel Tile(int row, int column)
+        {
+            return Scene.Match.Tiles.First(t => t.TileRow == row && t.TileColumn == column);
+        }
+
         /// <summary>The state-change lines logged so far for one label, e.g. "Menu.MenuState".</summary>
         public string[] Changes(string label)
         {
