@@ -296,12 +296,13 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// The chosen tile can still be taken now (blocking needs a free tile). If not, the machine
-        /// waits and, on its own turn, thinks again.
+        /// The machine is still on its turn in play and the chosen tile can still be taken
+        /// (blocking needs a free tile). If not, it waits and, on its own turn, thinks again.
         /// </summary>
         private bool IsTargetValid(MachineViewModel viewModel, bool isBlock)
         {
-            if (viewModel.MachineState is MacSeek && IsMachineTurn() && !_isLessonOpen && _targetTile != null &&
+            if (viewModel.MachineState is MacSeek && IsMachineTurn() && !_isLessonOpen &&
+                Match.MatchState is P2MoveDelay && _targetTile != null &&
                 MatchServ.StatusArray[_targetTile.TileRow, _targetTile.TileColumn] == 0 &&
                 (!isBlock || _targetTile.TileState is TileFree))
                 return true;
