@@ -133,18 +133,19 @@ namespace Tests
         [Fact]
         public void NoClaimableTileRefreshesTheBoard()
         {
-            var play = Play.Hotseat();
+            var play = Play.Hotseat(setup: p =>
+            {
+                var others = p.Scene.Match.Tiles.Where(t => t.TileRow != 4 || t.TileColumn != 4).Select(t => (t.TileRow, t.TileColumn)).ToArray();
+                p.SetTiles("P1", others);
+                p.SetTiles("WinP1", others);
+            });
             var first = play.Scene.Match.IsP1Turn;
-            play.Move(0, 0);
-            foreach (var tile in play.Scene.Match.Tiles.Where(t => t.TileState.Name == "TileFree").Skip(1))
-                tile.TileStateProperty.Transition("Blocked");
-            var last = play.Scene.Match.Tiles.Single(t => t.TileState.Name == "TileFree");
-            play.Do("tap " + last.TileRow + " " + last.TileColumn, "wait 1");
+            play.Move(4, 4);
             Assert.Equal("DiaRefresh", play.State("Dialog.DialogState"));
             Assert.Equal("refreshing\nthe board", play.Scene.Dialog.DialogText);
             Assert.All(play.Scene.Match.Tiles, t => Assert.Equal("TileFree", t.TileState.Name));
             play.Do("wait 2");
-            Assert.Equal(first, play.Scene.Match.IsP1Turn);
+            Assert.Equal(!first, play.Scene.Match.IsP1Turn);
             Assert.Equal("HudMove", play.State("HUD.HudState"));
         }
 

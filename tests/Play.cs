@@ -34,10 +34,30 @@ namespace Tests
 
         /// <summary>A hotseat match set up from the main menu on a board with the given number of block
         /// and short tiles each, waited until the first move.</summary>
-        public static Play Hotseat(int blocks = 0, int firstTo = 3, int seed = 1)
+        public static Play Hotseat(int blocks = 0, int firstTo = 3, int seed = 1, System.Action<Play> setup = null)
         {
-            return new Play(seed).Do("wait 8", "menu MenuHotseat", "set Match.NumBlocks " + blocks,
-                "set Match.FirstTo " + firstTo, "menu MenuSetupMatch", "wait 4.5");
+            var play = new Play(seed).Do("wait 8", "menu MenuHotseat", "set Match.NumBlocks " + blocks,
+                "set Match.FirstTo " + firstTo, "menu MenuSetupMatch");
+            setup?.Invoke(play);
+            return play.Do("wait 4.5");
+        }
+
+        /// <summary>Sets tiles during the match intro, where their turn events change nothing.</summary>
+        public void SetTiles(string state, params (int Row, int Column)[] tiles)
+        {
+            foreach (var (row, column) in tiles)
+                Tile(row, column).TileStateProperty.Transition(state);
+        }
+
+        /// <summary>A match against the machine on a board without block and short tiles, waited until the
+        /// human (P1) is on turn.</summary>
+        public static Play Machine(int seed = 1, System.Action<Play> setup = null)
+        {
+            var play = new Play(seed).Do("wait 8", "menu MenuMachine", "set Match.NumBlocks 0", "menu MenuSetupMatch");
+            setup?.Invoke(play);
+            play.Do("wait 4.5");
+            for (var i = 0; i < 10 && !play.Scene.Match.IsP1Turn; i++) play.Do("wait 1");
+            return play;
         }
 
         /// <summary>A tap on a tile, then the wait until the turn has passed.</summary>
