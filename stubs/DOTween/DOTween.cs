@@ -30,8 +30,6 @@ namespace DG.Tweening
         internal Action Begin;          // takes the start value
         internal Action<float> Apply;   // sets the value at progress 0..1
 
-        public bool IsActive() { return !Done; }
-
         internal void Finish(bool callback)
         {
             if (Done) return;
@@ -105,8 +103,6 @@ namespace DG.Tweening
         }
 
         /// <summary>Tweens made and not yet finished or killed.</summary>
-        public static int TotalPlayingTweens() { return Tweens.Count(t => !t.Done); }
-
         internal static Tweener Add(object target, float duration, Action begin, Action<float> apply)
         {
             var t = new Tweener { target = target, Duration = duration, CreatedAt = Time.time, Begin = begin, Apply = apply };

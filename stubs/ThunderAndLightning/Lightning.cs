@@ -1,5 +1,4 @@
-// Stand-in for Thunder and Lightning (DigitalRuby.ThunderAndLightning): no bolts are drawn; the script
-// only counts the bolts asked for.
+// Stand-in for Thunder and Lightning (DigitalRuby.ThunderAndLightning): no bolts are drawn.
 using UnityEngine;
 
 namespace DigitalRuby.ThunderAndLightning
@@ -16,8 +15,7 @@ namespace DigitalRuby.ThunderAndLightning
     public class LightningBoltScript : MonoBehaviour
     {
         /// <summary>Bolts asked for so far.</summary>
-        public int BoltCount { get; private set; }
 
-        public virtual void CreateLightningBolt(LightningBoltParameters p) { BoltCount++; }
+        public virtual void CreateLightningBolt(LightningBoltParameters p) { }
     }
 }

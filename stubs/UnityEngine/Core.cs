@@ -31,7 +31,6 @@ namespace UnityEngine
         public static Vector3 up { get { return new Vector3(0, 1, 0); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * Mathf.Clamp(t, 0, 1); }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
@@ -114,8 +113,7 @@ namespace UnityEngine
         /// <summary>The platform the start says the game runs on.</summary>
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static bool IsQuitRequested { get; private set; }
-        public static event Action Quitting;
-        public static void Quit() { IsQuitRequested = true; Quitting?.Invoke(); }
+        public static void Quit() { IsQuitRequested = true; }
         internal static void Reset() { IsQuitRequested = false; }
     }
 

@@ -30,11 +30,6 @@ namespace UnityEngine
         {
             return EngineLoop.Behaviours.Where(b => !b.IsDestroyed).OfType<T>().ToArray();
         }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return FindObjectsOfType<T>().FirstOrDefault();
-        }
     }
 
     public class Component : Object
@@ -67,11 +62,6 @@ namespace UnityEngine
             EngineLoop.Step(co);
             if (!co.IsDone) EngineLoop.Coroutines.Add(co);
             return co;
-        }
-
-        public void StopAllCoroutines()
-        {
-            foreach (var co in EngineLoop.Coroutines.Where(c => c.Owner == this)) co.IsDone = true;
         }
     }
 
@@ -138,8 +128,6 @@ namespace UnityEngine
         public Vector3 localPosition { get { return position; } set { position = value; } }
         public Quaternion rotation { get; set; } = Quaternion.identity;
         public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
-        public Transform parent { get; set; }
-        public void SetParent(Transform p) { parent = p; }
     }
 
     /// <summary>The stand-in's frame loop; the start and the tests drive it.</summary>

@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Globalization;
 using System.Linq;
 using uFrame.IOC;
 using uFrame.Kernel;
@@ -45,27 +44,6 @@ namespace uFrame.MVVM
 
         protected virtual void FillProperties(List<ViewModelPropertyInfo> list)
         {
-        }
-
-        /// <summary>The commands the view model lists (FillCommands), as a bound button would see them.</summary>
-        public List<ViewModelCommandInfo> Commands
-        {
-            get
-            {
-                var list = new List<ViewModelCommandInfo>();
-                FillCommands(list);
-                return list;
-            }
-        }
-
-        /// <summary>Runs the named command as a bound button does: a new command with this view model as
-        /// Sender (and its Argument set from argument, converted), passed to the signal. False if no such command.</summary>
-        public bool ExecuteCommand(string name, object argument = null)
-        {
-            var info = Commands.FirstOrDefault(c => c.Name == name);
-            if (info == null) return false;
-            info.Signal.Execute(this, argument);
-            return true;
         }
 
         internal void BindOnce()
@@ -147,11 +125,9 @@ namespace uFrame.MVVM
         }
     }
 
-    /// <summary>What ViewModelCommandInfo holds: a signal that can run a command built from a sender and an argument.</summary>
+    /// <summary>What ViewModelCommandInfo holds: any signal.</summary>
     public interface ICommand
     {
-        Type CommandType { get; }
-        void Execute(ViewModel sender, object argument);
     }
 
     public class Signal<T> : ICommand where T : ViewModelCommand, new()
@@ -166,32 +142,12 @@ namespace uFrame.MVVM
         /// <summary>Set by the controller; OnNext calls it synchronously.</summary>
         public Action<T> Action { get; set; }
 
-        public Type CommandType
-        {
-            get { return typeof(T); }
-        }
-
         /// <summary>Calls Action synchronously; a command without a Sender gets this signal's view model
         /// (so the view model's own ExecuteX(), which sets none, reaches the handler with its model).</summary>
         public void OnNext(T value)
         {
             if (value != null && value.Sender == null) value.Sender = ViewModel;
             Action?.Invoke(value);
-        }
-
-        public void Execute(ViewModel sender, object argument)
-        {
-            var command = new T { Sender = sender ?? ViewModel };
-            var p = typeof(T).GetProperty("Argument");
-            if (argument != null && p != null && p.CanWrite) p.SetValue(command, Convert(argument, p.PropertyType));
-            OnNext(command);
-        }
-
-        static object Convert(object value, Type type)
-        {
-            if (type.IsInstanceOfType(value)) return value;
-            if (type.IsEnum) return value is string s ? Enum.Parse(type, s, true) : Enum.ToObject(type, value);
-            return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
         }
     }
 

@@ -78,7 +78,7 @@ namespace uFrame.MVVM
         }
 
         /// <summary>
-        /// Stands in for instantiating the view-model's prefab: a new GameObject (child of this view) with the
+        /// Stands in for instantiating the view-model's prefab: a new GameObject with the
         /// view class named after the view model (TileViewModel -> TileView, else TileViewBase, same namespace
         /// and assembly), at the given position and rotation. Like Unity's Instantiate it gets Awake and
         /// OnEnable at once; then it is bound to the given model (InitializeViewModel is not called: the model's
@@ -91,7 +91,6 @@ namespace uFrame.MVVM
             var go = new GameObject(viewType.Name);
             go.transform.position = position;
             go.transform.rotation = rotation;
-            go.transform.SetParent(transform);
             var view = (ViewBase)go.AddComponent(viewType);
             view.IsAwake = true;
             EngineLoop.SendMessage(view, "Awake");
@@ -148,9 +147,9 @@ namespace uFrame.MVVM.Bindings
         }
 
         /// <summary>
-        /// For each view model in the collection now and each one added later: createView(vm), put under
-        /// parent (if given), then added(view). When one leaves: removed(view). viewFirst is not supported
-        /// (there are no scene children to collect) and is ignored.
+        /// For each view model in the collection now and each one added later: createView(vm), then
+        /// added(view). When one leaves: removed(view). Nothing reads a parent, and there are no scene
+        /// children to collect, so parent and viewFirst are ignored.
         /// </summary>
         public static IDisposable BindToViewCollection<T>(ViewBase view, ModelCollection<T> collection,
             Func<ViewModel, ViewBase> createView, Action<ViewBase> added, Action<ViewBase> removed,
@@ -162,7 +161,6 @@ namespace uFrame.MVVM.Bindings
                 if (IsGone(view)) return;
                 var created = createView(vm);
                 if (created == null) return;
-                if (parent != null) created.transform.SetParent(parent);
                 views[vm] = created;
                 added?.Invoke(created);
             };
