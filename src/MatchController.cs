@@ -71,12 +71,21 @@ namespace BlockingFiveNamespace
 
         private float _matchStartTime;
 
+        /// <summary>
+        /// True while a tutorial lesson is open; a turn that starts meanwhile keeps its
+        /// ResumeEvent (_isResumeHeld) until the lesson closes.
+        /// </summary>
+        private bool _isLessonOpen;
+        private bool _isResumeHeld;
+
         public override void InitializeMatch(MatchViewModel viewModel)
         {
             base.InitializeMatch(viewModel);
 
             this.OnEvent<SetupMatchEvent>().Subscribe(evt =>
             {
+                // tutorial: the setup screen's lesson ends with the setup
+                CloseLesson();
                 SetMatchValues(viewModel);
                 SetStartingPlayer(viewModel);
                 RenewBoard(viewModel);
@@ -93,6 +102,7 @@ namespace BlockingFiveNamespace
             this.OnEvent<ReviewEvent>().Subscribe(evt => { ReviewBoard(viewModel); });
             this.OnEvent<BackToMenuEvent>().Subscribe(evt => { HideBoard(viewModel); });
             this.OnEvent<ShowOptionsCommand>().Subscribe(cmd => { OnShowOptionsMatch(viewModel, cmd.IsVisible); });
+            this.OnEvent<TutorialCommand>().Subscribe(cmd => { OnTutorialMatch(viewModel, cmd.TutorialState); });
         }
 
         /// <summary>
@@ -198,6 +208,8 @@ namespace BlockingFiveNamespace
             viewModel.BoardStateProperty.Transition("NormalBoard");
             viewModel.IsTouchAllowed = IsHumanTurn(viewModel);
             viewModel.MatchStateProperty.Transition(viewModel.IsP1Turn ? "NextMoveP1" : "NextMoveP2");
+            // tutorial: the first turn explains the moves
+            ExplainNextFrame(MatchServ.IsMovesExplained, "Moves");
         }
 
         /// <summary>
@@ -227,6 +239,8 @@ namespace BlockingFiveNamespace
             else
                 viewModel.BlocksP2++;
             OnMoveDone(viewModel);
+            // tutorial: the first collecting
+            ExplainNextFrame(MatchServ.IsCollectingExplained, "Collecting");
         }
 
         /// <summary>
@@ -320,6 +334,12 @@ namespace BlockingFiveNamespace
             viewModel.BoardStateProperty.Transition("ShortcircuitBoard");
             Publish(new ShortcircuitEvent());
             WaitForShortcircuit(viewModel);
+            // tutorial: the first shortcircuit after a time-up, the first by touch (the clock is
+            // in Shortcircuit now and does not count; the next turn waits for the lesson)
+            if (Time.IsDelayShortcircuit)
+                Explain(MatchServ.IsDelayShortExplained, "DelayShort");
+            else
+                Explain(MatchServ.IsMoveShortExplained, "MoveShort");
         }
 
         public override void WaitForShortcircuit(MatchViewModel viewModel)
@@ -452,7 +472,15 @@ namespace BlockingFiveNamespace
             viewModel.IsBlocking = false;
             viewModel.IsTouchAllowed = IsHumanTurn(viewModel);
             viewModel.MatchStateProperty.Transition(viewModel.IsP1Turn ? "NextMoveP1" : "NextMoveP2");
+            // tutorial: while a lesson is open the new turn waits, touch off, clock not started
+            if (_isLessonOpen)
+            {
+                _isResumeHeld = true;
+                viewModel.IsTouchAllowed = false;
+                return;
+            }
             Publish(new ResumeEvent());
+            ExplainAtTurnStart(viewModel);
         }
 
         /// <summary>
@@ -465,6 +493,8 @@ namespace BlockingFiveNamespace
 
             Publish(new RefreshEvent());
             RenewBoard(viewModel);
+            // tutorial: the first refresh (the clock is in MoveDone; the next turn waits)
+            Explain(MatchServ.IsRefreshExplained, "Refresh");
             Observable.Timer(TimeSpan.FromSeconds(RefreshPause)).Subscribe(_ =>
                 viewModel.MatchStateProperty.Transition("TurnShift"));
         }
@@ -487,6 +517,9 @@ namespace BlockingFiveNamespace
 
             viewModel.MatchStateProperty.Transition(viewModel.IsP1Turn ? "NextMoveP1" : "NextMoveP2");
             ScanBoard(viewModel);
+            // tutorial: the first blocking, once the tile is blocked and the blocker's clock runs
+            // again (it stops for the lesson)
+            Explain(MatchServ.IsBlockingExplained, "Blocking");
         }
 
         /// <summary>
@@ -533,12 +566,16 @@ namespace BlockingFiveNamespace
 
             viewModel.BoardStateProperty.Transition("ReviewBoard");
             viewModel.MatchStateProperty.Transition("Idle");
+            // tutorial: the review after the match
+            Explain(MatchServ.IsReviewExplained, "Review");
         }
 
         public override void HideBoard(MatchViewModel viewModel)
         {
             base.HideBoard(viewModel);
 
+            // tutorial: the review's lesson ends when the board is left, before the menu's "End"
+            CloseLesson();
             viewModel.BoardStateProperty.Transition("TransparentBoard");
             viewModel.MatchStateProperty.Transition("Idle");
         }
@@ -564,6 +601,85 @@ namespace BlockingFiveNamespace
                 viewModel.IsTouchAllowed = IsHumanTurn(viewModel);
                 Publish(new ResumeEvent());
             }
+        }
+
+        /// <summary>
+        /// A lesson turns touch off (the clock stops itself, the machine waits). "Idle" lets the
+        /// turn go on: ResumeEvent restarts the clock, but only when the lesson stopped the clock
+        /// of a running turn (no turn ends while it is stopped) or held back the start of a new
+        /// one (a second DelaySetup would run two countdowns). A lesson between a move and the
+        /// next turn leaves touch off. Lessons are published so that the clock has taken the
+        /// move first (see ExplainNextFrame); a stopped clock is then always a running turn's.
+        /// </summary>
+        public override void OnTutorialMatch(MatchViewModel viewModel, string arg)
+        {
+            base.OnTutorialMatch(viewModel, arg);
+
+            if (arg != "Idle")
+            {
+                _isLessonOpen = true;
+                viewModel.IsTouchAllowed = false;
+                return;
+            }
+            _isLessonOpen = false;
+            var isResuming = viewModel.IsMatchtime && (_isResumeHeld || Time.TimeState is TimeStop);
+            _isResumeHeld = false;
+            // touch comes back on a turn in play (also when its clock was restarted meanwhile,
+            // e.g. by a blocking from the HUD)
+            if (isResuming || (viewModel.IsMatchtime && (Time.TimeState is TimeP1Delay || Time.TimeState is TimeP2Delay)))
+                viewModel.IsTouchAllowed = IsHumanTurn(viewModel);
+            if (isResuming)
+                Publish(new ResumeEvent());
+        }
+
+        /// <summary>
+        /// Shows a tutorial lesson once, with the guard of the other lesson publishers, and not
+        /// while another lesson is open (its transition would fail, yet its flag would be set).
+        /// </summary>
+        private void Explain(bool isExplained, string lesson)
+        {
+            if (Game.GameMode == GameModes.Tutorial && !isExplained && !_isLessonOpen)
+                Publish(new TutorialCommand() { TutorialState = lesson });
+        }
+
+        /// <summary>
+        /// The same on the next frame, once the clock has taken the event being handled (it
+        /// subscribes after the match): the lesson then stops the clock of the turn.
+        /// </summary>
+        private void ExplainNextFrame(bool isExplained, string lesson)
+        {
+            if (Game.GameMode == GameModes.Tutorial && !isExplained)
+                Observable.Timer(TimeSpan.Zero).Subscribe(_ => Explain(false, lesson));
+        }
+
+        /// <summary>
+        /// A lesson still open when the board is set up or left closes, as TutorialDone would: a
+        /// lesson opens only from Idle, so the intro's "FirstMove" and the menu's "End" would be
+        /// lost (their flags set, nothing shown), and no lesson may hold a later match's turns.
+        /// </summary>
+        private void CloseLesson()
+        {
+            if (_isLessonOpen)
+                Publish(new TutorialCommand() { TutorialState = "Idle" });
+        }
+
+        /// <summary>
+        /// Lessons at the start of a turn, at most one (Explain skips while one is open), when the
+        /// turn's clock has just started; the others come at a later turn.
+        /// </summary>
+        private void ExplainAtTurnStart(MatchViewModel viewModel)
+        {
+            // the second turn: dragging looks over the board (a long drag explains it as well)
+            Explain(MatchServ.IsBoardExplained, "Board");
+            // a block tile became active beside an owned tile and can be collected
+            if (_tiles.Cast<TileViewModel>().Any(t => t.TileState is TileActiveBlock))
+                Explain(MatchServ.IsBlockExplained, "Block");
+            // a short tile became active; claiming it sets off a shortcircuit
+            if (_tiles.Cast<TileViewModel>().Any(t => t.TileState is TileActiveShort))
+                Explain(MatchServ.IsShortExplained, "Short");
+            // the human is behind, so giving up is a choice now
+            if (viewModel.IsP1Turn && viewModel.ScoreP2 > viewModel.ScoreP1)
+                Explain(MatchServ.IsGivingupExplained, "GivingUp");
         }
 
         /// <summary>
