@@ -163,12 +163,8 @@ namespace Host
         void LogState(StateMachine machine)
         {
             if (machine.Owner == null || machine.Owner is TileViewModel) return;
-            Log(machine.Owner.GetType().Name.Replace("ViewModel", "") + "." + machine.PropertyName, machine.Value == null ? "-" : machine.Value.Name);
-        }
-
-        void Log(string label, string value)
-        {
-            _out.WriteLine(string.Format(CultureInfo.InvariantCulture, "[{0,7:0.00}] {1}: {2}", UnityEngine.Time.time, label, value));
+            _out.WriteLine(string.Format(CultureInfo.InvariantCulture, "[{0,7:0.00}] {1}.{2}: {3}", UnityEngine.Time.time,
+                machine.Owner.GetType().Name.Replace("ViewModel", ""), machine.PropertyName, machine.Value == null ? "-" : machine.Value.Name));
         }
 
         /// <summary>Runs one typed command (see README.md).</summary>

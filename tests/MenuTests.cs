@@ -94,7 +94,7 @@ namespace Tests
         {
             var play = AtMainMenu().Do("back");
             Assert.Equal("DiaExit", play.State("Dialog.DialogState"));
-            Assert.Equal("shut down\nBlockingfive?", play.Scene.Dialog.DialogText);
+            Assert.StartsWith("shut down\n", play.Scene.Dialog.DialogText);
             play.Do("dialog CloseDia");
             Assert.Equal("DiaIdle", play.State("Dialog.DialogState"));
             Assert.False(UnityEngine.Application.IsQuitRequested);

@@ -1,5 +1,5 @@
 // Stand-in for Easy Save 2 (ES2, global namespace): a small key-value store kept in one JSON file at
-// ES2.FilePath (default: BlockingFive/es2.json under the user's local application data, or the current
+// ES2.FilePath (default: game/es2.json under the user's local application data, or the current
 // directory when there is none). Tests point FilePath at a temp file. The file is read on every call.
 using System;
 using System.Collections.Generic;
@@ -16,7 +16,7 @@ public static class ES2
         {
             if (_filePath != null) return _filePath;
             var dir = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            return Path.Combine(string.IsNullOrEmpty(dir) ? Directory.GetCurrentDirectory() : Path.Combine(dir, "BlockingFive"), "es2.json");
+            return Path.Combine(string.IsNullOrEmpty(dir) ? Directory.GetCurrentDirectory() : Path.Combine(dir, "game"), "es2.json");
         }
         set { _filePath = value; }
     }
