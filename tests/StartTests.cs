@@ -1,3 +1,7 @@
+using System.Linq;
+using BlockingFiveNamespace;
+using uFrame.Kernel;
+using uFrame.MVVM;
 using UnityEngine;
 using Xunit;
 
@@ -29,6 +33,18 @@ namespace Tests
             Assert.Equal("GameMenu", play.State("Game.GameState"));
             Assert.Equal("BcMenu", play.State("Backcolor.BackcolorState"));
             Assert.Equal("MenuMain", play.State("Menu.MenuState"));
+        }
+
+        [Fact]
+        public void BothLoadersLeaveOneSharedModelAndOneControllerOfEachType()
+        {
+            new Play();
+            var container = uFrameKernel.Container;
+            var controllers = container.ResolveAll<Controller>().ToList();
+            Assert.Equal(controllers.Count, controllers.Select(c => c.GetType()).Distinct().Count());
+            Assert.Equal(12, controllers.Count);
+            foreach (var name in new[] { "Game", "Match", "Time", "GameCamera" })
+                Assert.Single((IViewModelManager)container.Resolve(typeof(IViewModelManager), name));
         }
     }
 }
