@@ -59,11 +59,9 @@ namespace Invert.StateMachine
     {
         public StateMachineTrigger(StateMachine stateMachine, string name)
         {
-            StateMachine = stateMachine;
             Name = name;
         }
 
-        public StateMachine StateMachine { get; }
         public string Name { get; }
     }
 

@@ -125,12 +125,7 @@ namespace uFrame.MVVM
         }
     }
 
-    /// <summary>What ViewModelCommandInfo holds: any signal.</summary>
-    public interface ICommand
-    {
-    }
-
-    public class Signal<T> : ICommand where T : ViewModelCommand, new()
+    public class Signal<T> where T : ViewModelCommand, new()
     {
         public Signal(ViewModel viewModel)
         {
@@ -156,52 +151,30 @@ namespace uFrame.MVVM
         public ViewModel Sender { get; set; }
     }
 
+    /// <summary>What FillCommands lists; nothing reads it back.</summary>
     public class ViewModelCommandInfo
     {
-        public ViewModelCommandInfo(string name, ICommand signal)
+        public ViewModelCommandInfo(string name, object signal)
         {
-            Name = name;
-            Signal = signal;
         }
 
-        public string Name { get; }
-        public ICommand Signal { get; }
         public Type ParameterType { get; set; }
     }
 
+    /// <summary>What FillProperties lists; nothing reads it back.</summary>
     public class ViewModelPropertyInfo
     {
         public ViewModelPropertyInfo(object property, bool isElementProperty, bool isCollectionProperty, bool isEnum, bool isComputed = false)
         {
-            Property = property;
-            IsElementProperty = isElementProperty;
-            IsCollectionProperty = isCollectionProperty;
-            IsEnum = isEnum;
-            IsComputed = isComputed;
         }
-
-        public object Property { get; }
-        public bool IsElementProperty { get; }
-        public bool IsCollectionProperty { get; }
-        public bool IsEnum { get; }
-        public bool IsComputed { get; }
     }
 
     /// <summary>A list of view models that raises Added/Removed for every item that enters or leaves it.</summary>
     public class ModelCollection<T> : Collection<T>
     {
-        public ModelCollection()
-        {
-        }
-
         public ModelCollection(ViewModel owner, string propertyName)
         {
-            Owner = owner;
-            PropertyName = propertyName;
         }
-
-        public ViewModel Owner { get; }
-        public string PropertyName { get; }
 
         public event Action<T> Added;
         public event Action<T> Removed;
