@@ -266,6 +266,7 @@ namespace Host
                 UnityEngine.Time.time, Game.GameMode, Game.NameP1, Game.NameP2, Match.ScoreP1, Match.ScoreP2,
                 Match.BlocksP1, Match.BlocksP2, Match.FirstTo, Match.IsP1Turn ? "P1" : "P2", Match.IsTouchAllowed));
             _out.WriteLine("intro step " + IntroView.Intro.IntroStep);
+            _out.WriteLine("camera look-at " + CameraView.GameCamera.LookAt);
             _out.WriteLine("clock " + Time.Delay + "  P1 " + Time.DelayP1 + "  P2 " + Time.DelayP2);
             _out.WriteLine("menu labels '" + Menu.P1Wininfo + "' '" + Menu.P2Wininfo + "'  remember names " + Menu.IsRememberNames + "  audio " + Game.IsAudioOn);
             _out.WriteLine("dialog: " + (Dialog.DialogText ?? "").Replace("\n", " "));

@@ -41,6 +41,11 @@ namespace BlockingFiveNamespace
         /// </summary>
         private bool _isLessonOpen;
 
+        /// <summary>
+        /// True while the options are open over the match; the machine waits until they close.
+        /// </summary>
+        private bool _isOptionsOpen;
+
         public override void InitializeMachine(MachineViewModel viewModel)
         {
             base.InitializeMachine(viewModel);
@@ -56,6 +61,7 @@ namespace BlockingFiveNamespace
             this.OnEvent<ReviewEvent>().Subscribe(evt => { ReviewMachine(viewModel); });
             this.OnEvent<BackToMenuEvent>().Subscribe(evt => { BackToMenuMachine(viewModel); });
             this.OnEvent<TutorialCommand>().Subscribe(cmd => { OnTutorialMachine(viewModel, cmd.TutorialState); });
+            this.OnEvent<ShowOptionsCommand>().Subscribe(cmd => { OnShowOptionsMachine(viewModel, cmd.IsVisible); });
         }
 
         public override void MatchIntroMachine(MachineViewModel viewModel)
@@ -109,7 +115,7 @@ namespace BlockingFiveNamespace
             viewModel.MachineTargetPos = _targetTile.TilePosition;
             viewModel.MachineStateProperty.Transition("Seeking");
 
-            // DESIGN.md rule choice: the thinking delay is scaled by FactorMachineDelay, the
+            // Rule choice: the thinking delay is scaled by FactorMachineDelay, the
             // machine's share of the clock (MoveDelay 10 and an even clock give 1.5 s).
             var seconds = Math.Max(0.5f, 0.3f * MatchServ.MoveDelay * MatchServ.FactorMachineDelay);
             _thinking = Observable.Timer(TimeSpan.FromSeconds(seconds)).Subscribe(_ =>
@@ -213,11 +219,25 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
+        /// Options over the match hold the machine as a lesson does; when they close it thinks
+        /// again and plays its turn.
+        /// </summary>
+        private void OnShowOptionsMachine(MachineViewModel viewModel, bool visible)
+        {
+            _isOptionsOpen = visible;
+            if (visible && viewModel.MachineState is MacSeek)
+                StopThinking(viewModel);
+            else if (!visible && viewModel.MachineState is MacWait && IsMachineTurn() && !_isLessonOpen &&
+                     Match.MatchState is P2MoveDelay)
+                viewModel.MachineStateProperty.Transition("Thinking");
+        }
+
+        /// <summary>
         /// Chooses the machine's (P2) tile from the board arrays of MatchService ([row, column];
         /// values: Free 2, ActiveBlock -3, ActiveShort 3, Block -4, Short 4, P1 5, P2 -5, dead -7;
         /// status 0 = claimable). Row is -1 when no tile can be claimed. IsBlock is true when the
         /// tile is to be blocked rather than claimed.
-        /// DESIGN.md rule choice, in this order: complete its own five; else stop the human's
+        /// Rule choice, in this order: complete its own five; else stop the human's
         /// four, with a block when it has one (canBlock) and the tile is Free; else extend its own
         /// longest line. Ties go to the tile that also builds against the human's line, then to
         /// the tile nearest the centre, then to the first in row order. An ActiveShort tile is
@@ -288,11 +308,11 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// The machine plays P2 while it is active.
+        /// The machine plays P2 while it is active, and not while the options are open.
         /// </summary>
         private bool IsMachineTurn()
         {
-            return Game.IsMachineActive && !Match.IsP1Turn;
+            return Game.IsMachineActive && !Match.IsP1Turn && !_isOptionsOpen;
         }
 
         /// <summary>

@@ -21,21 +21,21 @@ namespace BlockingFiveNamespace
         public TileController TileCtrl;
 
         /// <summary>
-        /// DESIGN.md rule choice: the board is 9 x 9 tiles, id = row * 9 + column, placed on the
+        /// Rule choice: the board is 9 x 9 tiles, id = row * 9 + column, placed on the
         /// XZ plane centred on the origin with a spacing of 0.2.
         /// </summary>
         private const int BoardSize = 9;
         private const float TileSpacing = 0.2f;
 
         /// <summary>
-        /// DESIGN.md rule choice: five or more in a row make a win line; a player's third time-up
+        /// Rule choice: five or more in a row make a win line; a player's third time-up
         /// is a walkover for the other.
         /// </summary>
         private const int WinlineLength = 5;
         private const int MaxMoveFails = 3;
 
         /// <summary>
-        /// DESIGN.md rule choice: scDelay grows with the distance from the shortcircuit centre
+        /// Rule choice: scDelay grows with the distance from the shortcircuit centre
         /// (seconds per tile of distance); scDuration is fixed.
         /// </summary>
         private const float ShortcircuitWave = 0.3f;
@@ -159,7 +159,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: P1 starts in the tutorial, a random player otherwise.
+        /// Rule choice: P1 starts in the tutorial, a random player otherwise.
         /// </summary>
         public override void SetStartingPlayer(MatchViewModel viewModel)
         {
@@ -169,7 +169,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: every tile goes back to Free, then NumBlocks random cells turn
+        /// Rule choice: every tile goes back to Free, then NumBlocks random cells turn
         /// into Block and as many into Short. The scan then sets the no-touch tiles.
         /// </summary>
         public override void RenewBoard(MatchViewModel viewModel)
@@ -227,7 +227,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: collecting (claiming an ActiveBlock) gives the mover one more
+        /// Rule choice: collecting (claiming an ActiveBlock) gives the mover one more
         /// block; then it is a move like any other.
         /// </summary>
         public override void OnCollecting(MatchViewModel viewModel)
@@ -256,7 +256,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: a time-up counts one move fail for the player on turn and
+        /// Rule choice: a time-up counts one move fail for the player on turn and
         /// shorts around that player's last tile.
         /// </summary>
         public override void OnDelayShortcircuit(MatchViewModel viewModel)
@@ -282,7 +282,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: a player's third move fail is a walkover for the other player.
+        /// Rule choice: a player's third move fail is a walkover for the other player.
         /// </summary>
         public override void CheckWalkover(MatchViewModel viewModel)
         {
@@ -302,7 +302,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: the centre and its 8 neighbours that are Free, P1 or P2 go to
+        /// Rule choice: the centre and its 8 neighbours that are Free, P1 or P2 go to
         /// Shortcircuit; a claimed short tile comes back as Short (ShortRecoverList), the others
         /// Free. Camera position and background activator are set before ShortcircuitEvent.
         /// </summary>
@@ -362,7 +362,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: a Block or Short tile is active while one of its 8 neighbours
+        /// Rule choice: a Block or Short tile is active while one of its 8 neighbours
         /// is owned by a player; tiles that can neither be claimed nor are owned are no-touch.
         /// IsBoardUpdated is set last, the machine waits for it.
         /// </summary>
@@ -402,7 +402,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: a win line is five or more in a row, column or diagonal through
+        /// Rule choice: a win line is five or more in a row, column or diagonal through
         /// the mover's last claimed tile, all the mover's. Refresh when no tile can be claimed.
         /// </summary>
         public override void CheckWinline(MatchViewModel viewModel)
@@ -439,7 +439,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: the mover scores one, and the first to FirstTo wins the match.
+        /// Rule choice: the mover scores one, and the first to FirstTo wins the match.
         /// </summary>
         public override void CheckScore(MatchViewModel viewModel)
         {
@@ -484,7 +484,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: when no tile can be claimed after a move, the board is renewed
+        /// Rule choice: when no tile can be claimed after a move, the board is renewed
         /// (scores stay); the turn passes after RefreshPause.
         /// </summary>
         public override void RefreshBoard(MatchViewModel viewModel)
@@ -523,7 +523,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: the human (P1) gives up against the machine and in the
+        /// Rule choice: the human (P1) gives up against the machine and in the
         /// tutorial, the player on turn in hotseat. Only a match on a turn or in its intro can be
         /// given up.
         /// </summary>
@@ -691,7 +691,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// DESIGN.md rule choice: the mover's last tile (touch: the claimed short tile; time-up:
+        /// Rule choice: the mover's last tile (touch: the claimed short tile; time-up:
         /// the late player's last tile), the board centre if the player has none.
         /// </summary>
         private TileViewModel ShortcircuitCentre(MatchViewModel viewModel)

@@ -26,6 +26,10 @@ namespace BlockingFiveNamespace {
 		/// of moving the menu.
 		/// </summary>
 		private bool _isOptionsFromMatch = false;
+		/// <summary>
+		/// The pending review of the match that ended; opening the review or the main menu drops it.
+		/// </summary>
+		private IDisposable _reviewTimer;
 
 		public override void InitializeMenu(MenuViewModel viewModel) {
 			base.InitializeMenu(viewModel);
@@ -113,6 +117,7 @@ namespace BlockingFiveNamespace {
 
 		public override void MainMenu(MenuViewModel viewModel) {
 			base.MainMenu(viewModel);
+			if (_reviewTimer != null) _reviewTimer.Dispose();
 				viewModel.MenuStateProperty.Transition(MenuTrans.Main.ToString());
 			// Back from options, setup or multiplayer returns here.
 			viewModel.BackState = viewModel.MenuState;
@@ -257,6 +262,7 @@ namespace BlockingFiveNamespace {
 		}
 		public override void ReviewMenu(MenuViewModel viewModel) {
 			base.ReviewMenu(viewModel);
+			if (_reviewTimer != null) _reviewTimer.Dispose();
 			Publish(new ReviewEvent());
 			viewModel.MenuStateProperty.Transition(MenuTrans.Review.ToString());
 		}
@@ -279,7 +285,7 @@ namespace BlockingFiveNamespace {
 		public override void MatchOverMenu(MenuViewModel viewModel) {
 			base.MatchOverMenu(viewModel);
             // The match-over screen stays for 6 seconds, then review opens on its own.
-            Observable.Timer(TimeSpan.FromSeconds(6f))
+            _reviewTimer = Observable.Timer(TimeSpan.FromSeconds(6f))
             .Subscribe(_ => {
                 ReviewMenu(viewModel);
             });

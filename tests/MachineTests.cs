@@ -44,6 +44,19 @@ namespace Tests
         }
 
         [Fact]
+        public void OptionsOnItsTurnHoldItsMoveUntilTheyClose()
+        {
+            var play = Play.Machine();
+            var match = play.Scene.Match;
+            play.Do("tap 0 0", "wait 0.6", "hud ShowOptions", "wait 5");
+            Assert.False(match.IsP1Turn);
+            Assert.DoesNotContain(match.Tiles, t => t.TileState is TileP2);
+            play.Do("menu MenuBack", "wait 3");
+            Assert.True(match.IsP1Turn);
+            Assert.Single(match.Tiles, t => t.TileState is TileP2);
+        }
+
+        [Fact]
         public void HiddenInHotseat()
         {
             var play = Play.Hotseat();

@@ -131,6 +131,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ReviewTimerOfAnEndedMatchLeavesTheNextMatchAlone()
+        {
+            var play = Play.Hotseat(firstTo: 1);
+            for (var i = 0; i < 5; i++)
+                play.Move(0, i).Move(8, i * 2);
+            play.Do("menu ReviewMenu", "menu MenuReturn", "menu MainMenu", "menu MenuHotseat", "menu MenuSetupMatch", "wait 8");
+            Assert.Equal("MenuIdle", play.State("Menu.MenuState"));
+            Assert.Equal("BoardNormal", play.State("Match.BoardState"));
+            Assert.Equal("CamMatch", play.State("GameCamera.CameraState"));
+            Assert.Equal("BcMatch", play.State("Backcolor.BackcolorState"));
+        }
+
+        [Fact]
         public void NoClaimableTileRefreshesTheBoard()
         {
             var play = Play.Hotseat(setup: p =>
