@@ -100,7 +100,7 @@ namespace BlockingFiveNamespace
             if (!(viewModel.MachineState is MacThink))
                 return;
 
-            var move = IsMachineTurn() && !_isLessonOpen
+            var move = IsMachineTurn()
                 ? ChooseMove(MatchServ.TileValueArray, MatchServ.StatusArray, Match.BlocksP2 > 0)
                 : (Row: -1, Column: -1, IsBlock: false);
             _targetTile = Match.Tiles.FirstOrDefault(t => t.TileRow == move.Row && t.TileColumn == move.Column);
@@ -204,31 +204,31 @@ namespace BlockingFiveNamespace
         public override void OnTutorialMachine(MachineViewModel viewModel, string arg)
         {
             base.OnTutorialMachine(viewModel, arg);
-
-            if (arg != "Idle")
-            {
-                _isLessonOpen = true;
-                if (viewModel.MachineState is MacSeek)
-                    StopThinking(viewModel);
-                return;
-            }
-
-            _isLessonOpen = false;
-            if (viewModel.MachineState is MacWait && IsMachineTurn() && Match.MatchState is P2MoveDelay)
-                viewModel.MachineStateProperty.Transition("Thinking");
+            _isLessonOpen = arg != "Idle";
+            HoldOrGoOn(viewModel);
         }
 
         /// <summary>
-        /// Options over the match hold the machine as a lesson does; when they close it thinks
-        /// again and plays its turn.
+        /// Options over the match hold the machine as a lesson does.
         /// </summary>
         private void OnShowOptionsMachine(MachineViewModel viewModel, bool visible)
         {
             _isOptionsOpen = visible;
-            if (visible && viewModel.MachineState is MacSeek)
-                StopThinking(viewModel);
-            else if (!visible && viewModel.MachineState is MacWait && IsMachineTurn() && !_isLessonOpen &&
-                     Match.MatchState is P2MoveDelay)
+            HoldOrGoOn(viewModel);
+        }
+
+        /// <summary>
+        /// While a lesson or the options are open, a pending move is dropped and the machine waits;
+        /// once neither is open, it thinks again on its own turn.
+        /// </summary>
+        private void HoldOrGoOn(MachineViewModel viewModel)
+        {
+            if (_isLessonOpen || _isOptionsOpen)
+            {
+                if (viewModel.MachineState is MacSeek)
+                    StopThinking(viewModel);
+            }
+            else if (viewModel.MachineState is MacWait && IsMachineTurn() && Match.MatchState is P2MoveDelay)
                 viewModel.MachineStateProperty.Transition("Thinking");
         }
 
@@ -308,11 +308,11 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// The machine plays P2 while it is active, and not while the options are open.
+        /// The machine plays P2 while it is active, and not while a lesson or the options are open.
         /// </summary>
         private bool IsMachineTurn()
         {
-            return Game.IsMachineActive && !Match.IsP1Turn && !_isOptionsOpen;
+            return Game.IsMachineActive && !Match.IsP1Turn && !_isLessonOpen && !_isOptionsOpen;
         }
 
         /// <summary>
@@ -321,14 +321,14 @@ namespace BlockingFiveNamespace
         /// </summary>
         private bool IsTargetValid(MachineViewModel viewModel, bool isBlock)
         {
-            if (viewModel.MachineState is MacSeek && IsMachineTurn() && !_isLessonOpen &&
+            if (viewModel.MachineState is MacSeek && IsMachineTurn() &&
                 Match.MatchState is P2MoveDelay && _targetTile != null &&
                 MatchServ.StatusArray[_targetTile.TileRow, _targetTile.TileColumn] == 0 &&
                 (!isBlock || _targetTile.TileState is TileFree))
                 return true;
 
             StopThinking(viewModel);
-            if (IsMachineTurn() && !_isLessonOpen && Match.MatchState is P2MoveDelay)
+            if (IsMachineTurn() && Match.MatchState is P2MoveDelay)
                 viewModel.MachineStateProperty.Transition("Thinking");
             return false;
         }
