@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using UniRx;
@@ -11,25 +13,33 @@ namespace BlockingFiveNamespace
     /// </summary>
     public class BackcolorController : BackcolorControllerBase
     {
+        private readonly Dictionary<ViewModel, List<IDisposable>> _subscriptions = new Dictionary<ViewModel, List<IDisposable>>();
+
         public override void InitializeBackcolor(BackcolorViewModel viewModel)
         {
             base.InitializeBackcolor(viewModel);
            // Each initialised view model gets its own twelve subscriptions, each holding on to
-           // that view model, so one event updates every background.
-           this.OnEvent<StartIntroEvent>().Subscribe(evt => IntroBackcolor(viewModel));
-           this.OnEvent<ShowMenuEvent>().Subscribe(evt => MenuBackcolor(viewModel));
-           this.OnEvent<MatchIntroEvent>().Subscribe(evt => MatchBackcolor(viewModel));
-           this.OnEvent<ResumeEvent>().Subscribe(evt => MatchBackcolor(viewModel));
-           this.OnEvent<ShortcircuitEvent>().Subscribe(evt => ShortcircuitBackcolor(viewModel));
-           this.OnEvent<BlockingEvent>().Subscribe(evt => BlockingAlertBackcolor(viewModel));
-           this.OnEvent<BlockDoneEvent>().Subscribe(evt => MatchBackcolor(viewModel));
-           this.OnEvent<TimeWarningEvent>().Subscribe(evt => TimeWarningBackcolor(viewModel));
-           this.OnEvent<WinlineEvent>().Subscribe(evt => WinlineBackcolor(viewModel));
-           this.OnEvent<MatchOverEvent>().Subscribe(evt => MenuBackcolor(viewModel));
-           this.OnEvent<ReviewEvent>().Subscribe(evt => ReviewBackcolor(viewModel));
-           this.OnEvent<BackToMenuEvent>().Subscribe(evt => MenuBackcolor(viewModel));
+           // that view model until it is disposed, so one event updates every background.
+           var subscriptions = _subscriptions[viewModel] = new List<IDisposable>();
+           subscriptions.Add(this.OnEvent<StartIntroEvent>().Subscribe(evt => IntroBackcolor(viewModel)));
+           subscriptions.Add(this.OnEvent<ShowMenuEvent>().Subscribe(evt => MenuBackcolor(viewModel)));
+           subscriptions.Add(this.OnEvent<MatchIntroEvent>().Subscribe(evt => MatchBackcolor(viewModel)));
+           subscriptions.Add(this.OnEvent<ResumeEvent>().Subscribe(evt => MatchBackcolor(viewModel)));
+           subscriptions.Add(this.OnEvent<ShortcircuitEvent>().Subscribe(evt => ShortcircuitBackcolor(viewModel)));
+           subscriptions.Add(this.OnEvent<BlockingEvent>().Subscribe(evt => BlockingAlertBackcolor(viewModel)));
+           subscriptions.Add(this.OnEvent<BlockDoneEvent>().Subscribe(evt => MatchBackcolor(viewModel)));
+           subscriptions.Add(this.OnEvent<TimeWarningEvent>().Subscribe(evt => TimeWarningBackcolor(viewModel)));
+           subscriptions.Add(this.OnEvent<WinlineEvent>().Subscribe(evt => WinlineBackcolor(viewModel)));
+           subscriptions.Add(this.OnEvent<MatchOverEvent>().Subscribe(evt => MenuBackcolor(viewModel)));
+           subscriptions.Add(this.OnEvent<ReviewEvent>().Subscribe(evt => ReviewBackcolor(viewModel)));
+           subscriptions.Add(this.OnEvent<BackToMenuEvent>().Subscribe(evt => MenuBackcolor(viewModel)));
+        }
 
-
+        public override void DisposingViewModel(ViewModel viewModel)
+        {
+            base.DisposingViewModel(viewModel);
+            _subscriptions[viewModel].ForEach(subscription => subscription.Dispose());
+            _subscriptions.Remove(viewModel);
         }
 
         public override void IntroBackcolor(BackcolorViewModel viewModel)

@@ -130,7 +130,8 @@ namespace BlockingFiveNamespace
         private Vector3 SmoothApproach(Vector3 pastPosition, Vector3 pastTargetPosition, Vector3 targetPosition, float speed)
         {
 	        float t = Time.deltaTime * speed;
-	        var v = (targetPosition - pastTargetPosition) / t;
+	        // A frame without time (t = 0) has no velocity, so the follower stays where it is.
+	        var v = t > 0 ? (targetPosition - pastTargetPosition) / t : Vector3.zero;
 	        var f = pastPosition - pastTargetPosition + v;
 	        return targetPosition - v + f * Mathf.Exp(-t);
         }
@@ -188,7 +189,7 @@ namespace BlockingFiveNamespace
             else if (state is CamMenu)
             {
                 Vector3 menuPos = UnityEngine.Random.insideUnitCircle * 1.5f;
-                menuPos = new Vector3(menuPos.x, _highPosY, menuPos.z);
+                menuPos = new Vector3(menuPos.x, _highPosY, menuPos.y);
                 DOTween.To(() => GameCamera.LookAt, x => GameCamera.LookAt = x, menuPos, GameCamera.CamPanDuration)
                     .SetEase(Ease.InOutQuad).SetId("cam");
             }
@@ -273,6 +274,8 @@ namespace BlockingFiveNamespace
             bool isContains = GeometryUtility.TestPlanesAABB(_planes, _lastPosCollider.bounds);
             _lastPosCollider.enabled = false;
             
+            // The pan to the piece before stops, so the two do not move LookAt at once.
+            DOTween.Kill("cam");
             Vector3 targetPos;
             // If the piece is already visible, the pan is quick when it is over 0.3 away and a
             // slow 5 s drift when it is close. If it is off-screen, the pan is fastest at 1.1 s.

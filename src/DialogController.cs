@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
@@ -20,23 +21,33 @@ namespace BlockingFiveNamespace
         public MatchService MatchServ;
 
 
+        private readonly Dictionary<uFrame.MVVM.ViewModel, List<IDisposable>> _subscriptions = new Dictionary<uFrame.MVVM.ViewModel, List<IDisposable>>();
+
         /// <summary>
-        /// Each call adds fresh subscriptions bound to that view model and never disposes them, so
-        /// every initialized dialog keeps reacting to these events.
+        /// Each call adds fresh subscriptions bound to that view model and keeps them until it is
+        /// disposed, so every initialized dialog reacts to these events.
         /// </summary>
         public override void InitializeDialog(DialogViewModel viewModel)
         {
             base.InitializeDialog(viewModel);
 
-            OnEvent<ExitEvent>().Subscribe(evt => { ExitDia(viewModel);});
-            OnEvent<GiveupEvent>().Subscribe(evt => {GivingupDia(viewModel); });
-            OnEvent<RefreshEvent>().Subscribe(evt => {   RefreshDia(viewModel); });
-            OnEvent<ResumeEvent>().Subscribe(evt => { CloseDia(viewModel);});
+            var subscriptions = _subscriptions[viewModel] = new List<IDisposable>();
+            subscriptions.Add(OnEvent<ExitEvent>().Subscribe(evt => { ExitDia(viewModel);}));
+            subscriptions.Add(OnEvent<GiveupEvent>().Subscribe(evt => {GivingupDia(viewModel); }));
+            subscriptions.Add(OnEvent<RefreshEvent>().Subscribe(evt => {   RefreshDia(viewModel); }));
+            subscriptions.Add(OnEvent<ResumeEvent>().Subscribe(evt => { CloseDia(viewModel);}));
             // Resume and time-up both dismiss whatever dialog is open.
-            OnEvent< TimeUpEvent >().Subscribe(evt => { CloseDia(viewModel);});
-            OnEvent<ErrorEvent>().Subscribe(evt => { ErrorDia(viewModel); });
-            OnEvent<TutorialCommand>().Subscribe(a => { OnTutorialDia(viewModel, a.TutorialState); });
-            OnEvent<MatchoverCommand>().Subscribe(a => { OnMatchoverDia( viewModel, a.WinType);});
+            subscriptions.Add(OnEvent< TimeUpEvent >().Subscribe(evt => { CloseDia(viewModel);}));
+            subscriptions.Add(OnEvent<ErrorEvent>().Subscribe(evt => { ErrorDia(viewModel); }));
+            subscriptions.Add(OnEvent<TutorialCommand>().Subscribe(a => { OnTutorialDia(viewModel, a.TutorialState); }));
+            subscriptions.Add(OnEvent<MatchoverCommand>().Subscribe(a => { OnMatchoverDia( viewModel, a.WinType);}));
+        }
+
+        public override void DisposingViewModel(uFrame.MVVM.ViewModel viewModel)
+        {
+            base.DisposingViewModel(viewModel);
+            _subscriptions[viewModel].ForEach(subscription => subscription.Dispose());
+            _subscriptions.Remove(viewModel);
         }
         
 

@@ -315,8 +315,9 @@ namespace BlockingFiveNamespace {
             // behaves the same way.
             GameMode = ((GameModes)(stream.DeserializeInt("GameMode")));
             GameScope = ((GameScopes)(stream.DeserializeInt("GameScope")));
-            // NameP1, NameP2 and NameWinner are never read from the stream. After Read they keep
-            // whatever values they held before.
+            this.NameP1 = stream.DeserializeString("NameP1");
+            this.NameP2 = stream.DeserializeString("NameP2");
+            this.NameWinner = stream.DeserializeString("NameWinner");
             this.IsP1 = stream.DeserializeBool("IsP1");
             this.IsMachineActive = stream.DeserializeBool("IsMachineActive");
             this.IsAudioOn = stream.DeserializeBool("IsAudioOn");
@@ -328,14 +329,16 @@ namespace BlockingFiveNamespace {
         /// </summary>
         public override void Write(uFrame.Serialization.ISerializerStream stream) {
             base.Write(stream);
-            // Keys written here must match the keys Read uses, one for one. The player names and
-            // the winner name are not written.
+            // Keys written here must match the keys Read uses, one for one.
             stream.SerializeString("GameState", this.GameState.Name);
             // Enums are stored as their integer value, so changing the numbers behind GameModes or
             // GameScopes members remaps earlier saves. For example, a member saved as 2 reads back
             // as whichever member has the value 2 at load time.
             stream.SerializeInt("GameMode", ((int)(this.GameMode)));
             stream.SerializeInt("GameScope", ((int)(this.GameScope)));
+            stream.SerializeString("NameP1", this.NameP1);
+            stream.SerializeString("NameP2", this.NameP2);
+            stream.SerializeString("NameWinner", this.NameWinner);
             stream.SerializeBool("IsP1", this.IsP1);
             stream.SerializeBool("IsMachineActive", this.IsMachineActive);
             stream.SerializeBool("IsAudioOn", this.IsAudioOn);

@@ -117,6 +117,15 @@ namespace BlockingFiveNamespace
             }
         }
 
+        /// <summary>
+        /// OnEnable adds the handlers again; the engine also disables a view it destroys.
+        /// </summary>
+        private void OnDisable()
+        {
+            DeviceChange.OnOrientationChange -= OrientationChangeCode;
+            DeviceChange.OnResolutionChange -= ResolutionChangeCode;
+        }
+
         public override void KernelLoaded()
         {
             base.KernelLoaded();

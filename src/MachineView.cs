@@ -38,6 +38,9 @@ namespace BlockingFiveNamespace {
 		
 		private string _machineAudioGroup;
 		
+		// DeactivateGhost counts it up, so a voice loop begun before stops at its next clip.
+		private int _voiceLoop;
+		
         protected override void InitializeViewModel(ViewModel model) {
             base.InitializeViewModel(model);   
         }
@@ -91,7 +94,8 @@ namespace BlockingFiveNamespace {
 		{
 			var t = Time.deltaTime * speed;
 			
-			var v = (targetPosition - pastTargetPosition) / t;
+			// A frame without time (t = 0) has no velocity, so the cloud stays where it is.
+			var v = t > 0 ? (targetPosition - pastTargetPosition) / t : Vector3.zero;
 			
 			var f = pastPosition - pastTargetPosition + v;
 
@@ -110,6 +114,8 @@ namespace BlockingFiveNamespace {
 			if(_isGhostActive) yield break;
 			
 			_isGhostActive = true;
+			
+			var voiceLoop = _voiceLoop;
 			
 			if(Machine.Game.GameMode == GameModes.Game)
 			{
@@ -144,22 +150,26 @@ namespace BlockingFiveNamespace {
 			while(!MasterAudio.SoundsReady)
 				yield return null;
 			
-			// This runs only after the sounds are ready. If the waits finish at once, a state
-			// handler that sets the group right after StartCoroutine overrides Idle for the next
-			// repeat.
-			_machineAudioGroup = "Idle";
+			// This runs only after the sounds are ready. Idle is the group unless a state handler
+			// has set one meanwhile (MacSetup sets Match right after StartCoroutine); if the waits
+			// finish at once, that handler overrides Idle for the next repeat.
+			if(string.IsNullOrEmpty(_machineAudioGroup))
+				_machineAudioGroup = "Idle";
 			
-			PlayMachineAudio("Idle");
+			PlayMachineAudio(_machineAudioGroup, voiceLoop);
 		}
 		
 		
 		/// <summary>
 		/// Clearing the flag ends the voice loop: PlayMachineAudio and RepeatMachineAudio both
-		/// return early when it is false.
+		/// return early when it is false. Counting up _voiceLoop keeps the loop ended when the
+		/// ghost is activated again before its pending clip or repeat is over.
 		/// </summary>
 		private void DeactivateGhost()
 		{
 			_isGhostActive = false;
+			
+			_voiceLoop++;
 			
 			_ghostParticles.emit = false;
 			
@@ -171,9 +181,9 @@ namespace BlockingFiveNamespace {
 		/// Each played clip registers RepeatMachineAudio on its finish, which forms a
 		/// self-sustaining loop. An unknown or empty group plays nothing, and the loop stops.
 		/// </summary>
-		private void PlayMachineAudio(string audiogroup)
+		private void PlayMachineAudio(string audiogroup, int voiceLoop)
 		{
-			if(!_isGhostActive) return;
+			if(!_isGhostActive || voiceLoop != _voiceLoop) return;
 			
 			switch(audiogroup)
 			{
@@ -181,37 +191,37 @@ namespace BlockingFiveNamespace {
 				var idleResult = MasterAudio.PlaySound3DAtTransform("IdleMachine_v", _ghostParticles.transform);
 				
 				if(idleResult.SoundPlayed)
-					idleResult.ActingVariation.SoundFinished += RepeatMachineAudio;
+					idleResult.ActingVariation.SoundFinished += () => RepeatMachineAudio(voiceLoop);
 			break;
 			case "Match":
 				var matchResult = MasterAudio.PlaySound3DAtTransform("MatchMachine_v", _ghostParticles.transform);
 				
 				if(matchResult.SoundPlayed)
-					matchResult.ActingVariation.SoundFinished += RepeatMachineAudio;
+					matchResult.ActingVariation.SoundFinished += () => RepeatMachineAudio(voiceLoop);
 			break;
 			case "Happy":
 				var happyResult = MasterAudio.PlaySound3DAtTransform("HappyMachine_v", _ghostParticles.transform);
 
 				if(happyResult.SoundPlayed)
-					happyResult.ActingVariation.SoundFinished += RepeatMachineAudio;
+					happyResult.ActingVariation.SoundFinished += () => RepeatMachineAudio(voiceLoop);
 			break;
 			case "Angry":
 				var angryResult = MasterAudio.PlaySound3DAtTransform("AngryMachine_v", _ghostParticles.transform);
 
 				if(angryResult.SoundPlayed)
-					angryResult.ActingVariation.SoundFinished += RepeatMachineAudio;
+					angryResult.ActingVariation.SoundFinished += () => RepeatMachineAudio(voiceLoop);
 			break;
 			case "Fear":
 				var fearResult = MasterAudio.PlaySound3DAtTransform("FearMachine_v", _ghostParticles.transform);
 
 				if(fearResult.SoundPlayed)
-					fearResult.ActingVariation.SoundFinished += RepeatMachineAudio;
+					fearResult.ActingVariation.SoundFinished += () => RepeatMachineAudio(voiceLoop);
 			break;
 			}
 		}
 		
 		
-		private void RepeatMachineAudio()
+		private void RepeatMachineAudio(int voiceLoop)
 		{
 			if(!_isGhostActive) return;
 			
@@ -222,7 +232,7 @@ namespace BlockingFiveNamespace {
 			// The group is read when the timer fires, not now, so a mood change takes effect on
 			// the next utterance.
 			Observable.Timer(TimeSpan.FromSeconds(repeatDelay))
-				.Subscribe(_ => PlayMachineAudio(_machineAudioGroup));
+				.Subscribe(_ => PlayMachineAudio(_machineAudioGroup, voiceLoop));
 		}
 		
 		

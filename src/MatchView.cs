@@ -155,8 +155,8 @@ namespace BlockingFiveNamespace {
 				
 				TileMaterial.DOColor(_colorTransp, 1.7f);
 				
-				// The grid is disabled only after its four-second fade ends. The other visible
-				// states re-enable it.
+				// The grid is disabled only after its four-second fade ends. The visible states
+				// that follow stop the fade and re-enable the grid.
 				TileGridMaterial.DOColor(_colorTransp, 4f).OnComplete(DeactivateTileGrid);
 			}
 			
@@ -169,6 +169,11 @@ namespace BlockingFiveNamespace {
 			}
 			else if(state is BoardNormal)
 			{
+				// The fades of the state before stop, so they do not end over these colours.
+				DOTween.Kill(TileMaterial);
+				
+				DOTween.Kill(TileGridMaterial);
+				
 				TileMaterial.DOColor(_tileColorNormal, Match.BoardFadeTime);
 				
 				TileGrid.gameObject.SetActive(true);
@@ -177,6 +182,8 @@ namespace BlockingFiveNamespace {
 			}
 			else if(state is BoardDark)
 			{
+				DOTween.Kill(TileGridMaterial);
+				
 				TileGrid.gameObject.SetActive(true);
 
 				TileGridMaterial.DOColor(_tileGridColorDark, Match.BoardFadeTime);
@@ -196,6 +203,8 @@ namespace BlockingFiveNamespace {
 				// The id lets the transparent states kill this slow tween.
 				TileMaterial.DOColor(_tileColorReview, 4f).SetId("tileMaterial");
 				
+				DOTween.Kill(TileGridMaterial);
+				
 				TileGrid.gameObject.SetActive(true);
 				
 				TileGridMaterial.DOColor(_tileGridColorReview, 2f);
@@ -214,7 +223,8 @@ namespace BlockingFiveNamespace {
 			while(!BorderLimitParticles.IsReady())
 				yield return null;
 			
-			BorderLimitParticles.emit = true;
+			if(Match.BoardState is BoardNormal)
+				BorderLimitParticles.emit = true;
 		}
 		
         /// <summary>

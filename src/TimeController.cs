@@ -85,8 +85,8 @@ namespace BlockingFiveNamespace
             if (!visible)
                 return;
 
-            // Marks that the next DelaySetup must keep the current P1 delay instead of clamping
-            // it.
+            // Marks that the next DelaySetup, when it is on P1's turn, must keep the current P1
+            // delay instead of clamping it.
             _isAfterOptions = true;
             viewModel.TimeStateProperty.Transition(TimeTrans.Stop.ToString());
         }
@@ -195,6 +195,7 @@ namespace BlockingFiveNamespace
             {
                 viewModel.TimeStateProperty.Transition(TimeTrans.P2Delay.ToString());
                 _lastDelayAccuP2 = MatchServ.DelayAccuP2;
+                _isAfterOptions = false;
                 // The delay is clamped to the range from MinDelay to MaxDelay, and the clamped
                 // value is written back to the player's delay.
                 viewModel.Delay = viewModel.DelayP2 = Helper.ClampInt(

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using uFrame.MVVM;
 using uFrame.Attributes;
 using uFrame.Kernel;
@@ -15,11 +16,18 @@ namespace BlockingFiveNamespace {
 		[Inject]
 		public MatchService MatchServ;
 
+		private readonly Dictionary<ViewModel, IDisposable> _subscriptions = new Dictionary<ViewModel, IDisposable>();
+
 		public override void InitializeTutorial(TutorialViewModel viewModel) {
 			base.InitializeTutorial(viewModel);
-			this.OnEvent<TutorialCommand>().Subscribe(cmd => {
+			_subscriptions[viewModel] = this.OnEvent<TutorialCommand>().Subscribe(cmd => {
 				OnTutorial(viewModel, cmd.TutorialState);
 			});
+		}
+		public override void DisposingViewModel(ViewModel viewModel) {
+			base.DisposingViewModel(viewModel);
+			_subscriptions[viewModel].Dispose();
+			_subscriptions.Remove(viewModel);
 		}
 		public override void OnTutorial(TutorialViewModel viewModel, string tutState) {
 			base.OnTutorial(viewModel, tutState);

@@ -1,5 +1,6 @@
 using System.Linq;
 using BlockingFiveNamespace;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -54,6 +55,28 @@ namespace Tests
             play.Do("menu MenuBack", "wait 3");
             Assert.True(match.IsP1Turn);
             Assert.Single(match.Tiles, t => t.TileState is TileP2);
+        }
+
+        [Fact]
+        public void TheCameraPansToItsLastMoveAndAFrameWithoutTimeKeepsItInPlace()
+        {
+            var play = Play.Machine();
+            var camera = play.Scene.CameraView.GameCamera;
+            // A piece near the look-at starts a slow pan; the next one's pan takes over.
+            camera.CamLastPosP2 = new Vector3(0.2f, 0, 0);
+            play.Do("wait 0.5");
+            camera.CamLastPosP2 = new Vector3(-0.6f, 0, 0.6f);
+            play.Do("wait 5");
+            Assert.Equal(-0.6f, camera.LookAt.x, 3);
+            Assert.Equal(0.6f, camera.LookAt.z, 3);
+
+            var step = EngineLoop.StepTime;
+            EngineLoop.StepTime = 0;
+            try { EngineLoop.Frame(); }
+            finally { EngineLoop.StepTime = step; }
+            play.Do("wait 1");
+            Assert.Equal(1.6f, play.Scene.CameraView.transform.position.y, 2);
+            Assert.False(float.IsNaN(play.Scene.MachineView.MachineParticles.transform.position.x));
         }
 
         [Fact]
