@@ -129,9 +129,8 @@ namespace BlockingFiveNamespace {
         /// the Execute methods on the views.
         /// </summary>
         public virtual void ExecuteOnTutorial(string argument) {
-            OnTutorialCommand values = new OnTutorialCommand();
-            values.Argument = argument;
-            this.OnTutorial.OnNext(values);
+            this.OnTutorial.OnNext(new OnTutorialCommand() {
+                        Argument = argument});
         }
         
         public virtual void ExecuteTutorialDone() {
