@@ -16,8 +16,6 @@ namespace BlockingFiveNamespace
     public class IntroControllerBase : uFrame.MVVM.Controller
     {
         
-        // Fields
-                
         private IViewModelManager _IntroViewModelManager;
              
         [Inject("Intro")]
@@ -33,8 +31,6 @@ namespace BlockingFiveNamespace
             }
         }
         
-        // Fields
-                
         private GameViewModel _Game;
              
         [Inject("Game")]
@@ -50,8 +46,6 @@ namespace BlockingFiveNamespace
             }
         }
         
-        // Fields
-                
         private MatchViewModel _Match;
              
         [Inject("Match")]
@@ -67,8 +61,6 @@ namespace BlockingFiveNamespace
             }
         }
         
-        // Fields
-                
         private TimeViewModel _Time;
              
         [Inject("Time")]
@@ -84,8 +76,6 @@ namespace BlockingFiveNamespace
             }
         }
         
-        // Fields
-                
         private GameCameraViewModel _GameCamera;
              
         [Inject("GameCamera")]

@@ -17,8 +17,6 @@ namespace BlockingFiveNamespace
     public class MachineControllerBase : uFrame.MVVM.Controller
     {
         
-        // Fields
-                
         private IViewModelManager _MachineViewModelManager;
              
         /// <summary>
@@ -38,8 +36,6 @@ namespace BlockingFiveNamespace
             }
         }
         
-        // Fields
-                
         private GameViewModel _Game;
              
         /// <summary>
@@ -59,8 +55,6 @@ namespace BlockingFiveNamespace
             }
         }
         
-        // Fields
-                
         private MatchViewModel _Match;
              
         [Inject("Match")]
@@ -76,8 +70,6 @@ namespace BlockingFiveNamespace
             }
         }
         
-        // Fields
-                
         private TimeViewModel _Time;
              
         [Inject("Time")]
@@ -93,8 +85,6 @@ namespace BlockingFiveNamespace
             }
         }
         
-        // Fields
-                
         private GameCameraViewModel _GameCamera;
              
         [Inject("GameCamera")]
