@@ -79,7 +79,7 @@ namespace BlockingFiveNamespace {
         
         public IEnumerable<GameCameraViewModel> GameCameraViewModels {
             get {
-                return this.GameCameraViewModelManager.OfType<GameCameraViewModel>() as IEnumerable<GameCameraViewModel>;
+                return this.GameCameraViewModelManager.OfType<GameCameraViewModel>();
             }
         }
         

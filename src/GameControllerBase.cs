@@ -83,7 +83,7 @@ namespace BlockingFiveNamespace {
         /// </summary>
         public IEnumerable<GameViewModel> GameViewModels {
             get {
-                return this.GameViewModelManager.OfType<GameViewModel>() as IEnumerable<GameViewModel>;
+                return this.GameViewModelManager.OfType<GameViewModel>();
             }
         }
         
