@@ -39,8 +39,8 @@ namespace BlockingFiveNamespace
             // Resume and time-up both dismiss whatever dialog is open.
             subscriptions.Add(OnEvent< TimeUpEvent >().Subscribe(evt => { CloseDia(viewModel);}));
             subscriptions.Add(OnEvent<ErrorEvent>().Subscribe(evt => { ErrorDia(viewModel); }));
-            subscriptions.Add(OnEvent<TutorialCommand>().Subscribe(a => { OnTutorialDia(viewModel, a.TutorialState); }));
-            subscriptions.Add(OnEvent<MatchoverCommand>().Subscribe(a => { OnMatchoverDia( viewModel, a.WinType);}));
+            subscriptions.Add(OnEvent<TutorialCommand>().Subscribe(cmd => { OnTutorialDia(viewModel, cmd.TutorialState); }));
+            subscriptions.Add(OnEvent<MatchoverCommand>().Subscribe(cmd => { OnMatchoverDia( viewModel, cmd.WinType);}));
         }
 
         public override void DisposingViewModel(uFrame.MVVM.ViewModel viewModel)

@@ -93,10 +93,10 @@ namespace BlockingFiveNamespace
 
             });
 
-            this.OnEvent<TutorialCommand>().Subscribe(a =>
+            this.OnEvent<TutorialCommand>().Subscribe(cmd =>
             {
                
-                OnTutorialCamera(viewModel, a.TutorialState);
+                OnTutorialCamera(viewModel, cmd.TutorialState);
             }
                );
 

@@ -28,7 +28,7 @@ namespace BlockingFiveNamespace
             OnEvent<BlockingEvent>().Subscribe(evt => { OnBlockingHud(viewModel); });
             // A finished block returns the HUD to the next-move state, the same as a resume.
             OnEvent<BlockDoneEvent>().Subscribe(evt => { ResumeHud(viewModel); });
-            OnEvent<ShowOptionsCommand>().Subscribe(a => { OnShowOptionsHud(viewModel, a.IsVisible); });
+            OnEvent<ShowOptionsCommand>().Subscribe(cmd => { OnShowOptionsHud(viewModel, cmd.IsVisible); });
         }
 
 

@@ -59,13 +59,13 @@ namespace BlockingFiveNamespace
             {
                 BlockingSetTime(viewModel);
             });
-            this.OnEvent<TutorialCommand>().Subscribe(a =>
+            this.OnEvent<TutorialCommand>().Subscribe(cmd =>
             {
-                OnTutorialTime(viewModel, a.TutorialState);
+                OnTutorialTime(viewModel, cmd.TutorialState);
             });
-            this.OnEvent<ShowOptionsCommand>().Subscribe(a =>
+            this.OnEvent<ShowOptionsCommand>().Subscribe(cmd =>
             {
-                OnShowOptionsTime(viewModel, a.IsVisible);
+                OnShowOptionsTime(viewModel, cmd.IsVisible);
             });
         }
                 
