@@ -35,9 +35,7 @@ namespace BlockingFiveNamespace
                 // tutorial
                 if ((Game.GameMode == GameModes.Tutorial) && (MatchServ.IsTilesExplained == false))
                 {
-                    TutorialCommand _command = new TutorialCommand();
-                    _command.TutorialState = "Tiles";
-                    Publish(_command);
+                    Publish(new TutorialCommand() { TutorialState = "Tiles" });
                 }
             }
             else

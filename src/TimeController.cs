@@ -261,9 +261,7 @@ namespace BlockingFiveNamespace
                     if ((Game.GameMode == GameModes.Tutorial) && (Match.IsP1Turn) && 
                         (MatchServ.IsTimeExplained == false))
                     {
-                        TutorialCommand _command = new TutorialCommand();
-                        _command.TutorialState = "Time";
-                        Publish(_command);
+                        Publish(new TutorialCommand() { TutorialState = "Time" });
                     }
                     break;
                 case 2:
