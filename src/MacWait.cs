@@ -33,8 +33,7 @@ namespace BlockingFiveNamespace
         }
 
         /// <summary>
-        /// Winline has no state of its own in these files. It is only reached from waiting or from
-        /// panic.
+        /// Winline is only reached from waiting or from panic.
         /// </summary>
         public StateTransition Winline
         {

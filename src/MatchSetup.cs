@@ -3,7 +3,7 @@ using Invert.StateMachine;
 namespace BlockingFiveNamespace
 {
     /// <summary>
-    /// The only transition out of setup leads to the match intro. MatchIntroTransition passes the
+    /// The only transition out of setup leads to the match intro. MatchintroTransition passes the
     /// property as it stands, null if unassigned.
     /// </summary>
     public class MatchSetup : State
