@@ -126,8 +126,7 @@ namespace BlockingFiveNamespace {
                 // When coming from the blocking alert, the match tint is delayed 0.4 s so the
                 // alert colors stay visible briefly before being replaced.
                 if ((Backcolor.BackcolorState.StateMachine.LastState is BcBlockingAlert)) {
-                    var _Observable1 = UniRx.Observable.Timer(System.TimeSpan.FromSeconds(0.4000000059604645));
-                    _Observable1.Subscribe(((long _) => {
+                    UniRx.Observable.Timer(System.TimeSpan.FromSeconds(0.4000000059604645)).Subscribe(((long _) => {
                                 _newLifetimeColorKeys[0].color = BackcolorView.ColorMatch;
                                 _newLifetimeColorKeys[1].color = BackcolorView.ColorBlack;
                                 BkgParticles.lifetimeColor.SetKeys(_newLifetimeColorKeys, _newLifetimeAlphaKeys);
@@ -153,8 +152,7 @@ namespace BlockingFiveNamespace {
             else if ((state is BcTimeWarning)) {
                 // Pulses the warning tint five times, once a second. The subscription is disposed
                 // when the state changes, so leaving the warning state stops the remaining pulses.
-                var _Observable2 = UniRx.Observable.Take(UniRx.Observable.Interval(System.TimeSpan.FromMilliseconds(1000)), 5);
-                _Observable2.Subscribe(((long _) => {
+                UniRx.Observable.Take(UniRx.Observable.Interval(System.TimeSpan.FromMilliseconds(1000)), 5).Subscribe(((long _) => {
                     this.TimeWarning();
                 })).DisposeWhenChanged(Backcolor.BackcolorState.StateMachine);
             }
@@ -200,8 +198,7 @@ namespace BlockingFiveNamespace {
             _newLifetimeColorKeys[0].color = BackcolorView.ColorWarning;
             _newLifetimeColorKeys[1].color = BackcolorView.ColorWarning;
             BkgParticles.lifetimeColor.SetKeys(_newLifetimeColorKeys, _newLifetimeAlphaKeys);
-            var _Observable1 = UniRx.Observable.Timer(System.TimeSpan.FromSeconds(Backcolor.TimeWarningActivator));
-            _Observable1.Subscribe(((long _) => {
+            UniRx.Observable.Timer(System.TimeSpan.FromSeconds(Backcolor.TimeWarningActivator)).Subscribe(((long _) => {
                         _newLifetimeColorKeys[0].color = oldColor;
                         _newLifetimeColorKeys[1].color = oldColor_1;
                         BkgParticles.lifetimeColor.SetKeys(_newLifetimeColorKeys, _newLifetimeAlphaKeys);
@@ -217,12 +214,10 @@ namespace BlockingFiveNamespace {
             if ((delayduration == Vector2.zero)) {
                 return;
             }
-            var _Observable1 = UniRx.Observable.Timer(System.TimeSpan.FromSeconds(delayduration.x));
-            _Observable1.Subscribe(((long _) => {
+            UniRx.Observable.Timer(System.TimeSpan.FromSeconds(delayduration.x)).Subscribe(((long _) => {
                         Backcolor.IsShortcircuitActive = true;
                     }));
-            var _Observable2 = UniRx.Observable.Timer(System.TimeSpan.FromSeconds(delayduration.y));
-            _Observable2.Subscribe(((long _) => {
+            UniRx.Observable.Timer(System.TimeSpan.FromSeconds(delayduration.y)).Subscribe(((long _) => {
                         Backcolor.IsShortcircuitActive = false;
                     }));
         }
@@ -231,8 +226,7 @@ namespace BlockingFiveNamespace {
             if (active) {
                 // Flicker is checked every 15 ms until the state machine changes state. Each tick
                 // also returns early if the short circuit has already ended.
-                var _Observable1 = UniRx.Observable.Interval(System.TimeSpan.FromMilliseconds(15));
-                _Observable1.Subscribe(((long _) => {
+                UniRx.Observable.Interval(System.TimeSpan.FromMilliseconds(15)).Subscribe(((long _) => {
                             this.Flickering();
                         })).DisposeWhenChanged(Backcolor.BackcolorState.StateMachine);
             }
@@ -356,8 +350,7 @@ namespace BlockingFiveNamespace {
             // The tint is restored after 1.5× the spark duration. Only Menu and Review are
             // restored because those are the only states where _isSparksOn is set. The next spark
             // is scheduled here, which keeps the spark loop running.
-            var _Observable1 = UniRx.Observable.Timer(System.TimeSpan.FromSeconds((duration * 1.5f)));
-            _Observable1.Subscribe(((long _) => {
+            UniRx.Observable.Timer(System.TimeSpan.FromSeconds((duration * 1.5f))).Subscribe(((long _) => {
                         if ((Backcolor.BackcolorState.StateMachine.CurrentState is BcMenu)) {
                             _newLifetimeColorKeys[0].color = BackcolorView.ColorMenu;
                             _newLifetimeColorKeys[1].color = BackcolorView.ColorBlack;
@@ -386,12 +379,10 @@ namespace BlockingFiveNamespace {
             else {
                 timeToWait = RandomFromDistribution.RandomRangeLinear(2.0f, 12.0f);
             }
-            var _Observable1 = UniRx.Observable.Timer(System.TimeSpan.FromSeconds(timeToWait));
-            _Observable1.Subscribe(((long _) => {
+            UniRx.Observable.Timer(System.TimeSpan.FromSeconds(timeToWait)).Subscribe(((long _) => {
                         this.Sparks();
                     }));
-            var _Observable2 = UniRx.Observable.Timer(System.TimeSpan.FromSeconds((timeToWait * 0.5f)));
-            _Observable2.Subscribe(((long _) => {
+            UniRx.Observable.Timer(System.TimeSpan.FromSeconds((timeToWait * 0.5f))).Subscribe(((long _) => {
                         SparkSmokeParticles.emit = false;
                     }));
         }
