@@ -152,7 +152,7 @@ namespace BlockingFiveNamespace {
             else if ((state is BcTimeWarning)) {
                 // Pulses the warning tint five times, once a second. The subscription is disposed
                 // when the state changes, so leaving the warning state stops the remaining pulses.
-                UniRx.Observable.Take(UniRx.Observable.Interval(System.TimeSpan.FromMilliseconds(1000)), 5).Subscribe(((long _) => {
+                UniRx.Observable.Interval(System.TimeSpan.FromMilliseconds(1000)).Take(5).Subscribe(((long _) => {
                     this.TimeWarning();
                 })).DisposeWhenChanged(Backcolor.BackcolorState.StateMachine);
             }
