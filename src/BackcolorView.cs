@@ -126,7 +126,7 @@ namespace BlockingFiveNamespace {
                 // When coming from the blocking alert, the match tint is delayed 0.4 s so the
                 // alert colors stay visible briefly before being replaced.
                 if ((Backcolor.BackcolorState.StateMachine.LastState is BcBlockingAlert)) {
-                    UniRx.Observable.Timer(System.TimeSpan.FromSeconds(0.4000000059604645)).Subscribe(((long _) => {
+                    UniRx.Observable.Timer(System.TimeSpan.FromSeconds(0.4f)).Subscribe(((long _) => {
                                 _newLifetimeColorKeys[0].color = BackcolorView.ColorMatch;
                                 _newLifetimeColorKeys[1].color = BackcolorView.ColorBlack;
                                 BkgParticles.lifetimeColor.SetKeys(_newLifetimeColorKeys, _newLifetimeAlphaKeys);
