@@ -193,14 +193,14 @@ namespace BlockingFiveNamespace {
         /// itself as the color to restore.
         /// </summary>
         private void TimeWarning() {
-            Color oldColor = _newLifetimeColorKeys[0].color;
-            Color oldColor_1 = _newLifetimeColorKeys[1].color;
+            Color oldColor0 = _newLifetimeColorKeys[0].color;
+            Color oldColor1 = _newLifetimeColorKeys[1].color;
             _newLifetimeColorKeys[0].color = BackcolorView.ColorWarning;
             _newLifetimeColorKeys[1].color = BackcolorView.ColorWarning;
             BkgParticles.lifetimeColor.SetKeys(_newLifetimeColorKeys, _newLifetimeAlphaKeys);
             UniRx.Observable.Timer(System.TimeSpan.FromSeconds(Backcolor.TimeWarningActivator)).Subscribe(((long _) => {
-                        _newLifetimeColorKeys[0].color = oldColor;
-                        _newLifetimeColorKeys[1].color = oldColor_1;
+                        _newLifetimeColorKeys[0].color = oldColor0;
+                        _newLifetimeColorKeys[1].color = oldColor1;
                         BkgParticles.lifetimeColor.SetKeys(_newLifetimeColorKeys, _newLifetimeAlphaKeys);
                     }));
         }
@@ -296,8 +296,8 @@ namespace BlockingFiveNamespace {
             Backcolor.GameCam.SparkPosition = boltEnd;
             this.StartCoroutine(this.ActivateSparkSmokeParticles(boltEnd));
             MasterAudio.PlaySound3DAtVector3AndForget("Zap_v", boltStart);
-            float start_thing = 0.0f;
-            System.Random randomStuff = new System.Random();
+            float boltDelay = 0.0f;
+            System.Random random = new System.Random();
             Vector3 manager_start = boltStart;
             Vector3 manager_end = boltEnd;
             int manager_generations = 6;
@@ -309,7 +309,7 @@ namespace BlockingFiveNamespace {
             // Each bolt lasts the total duration split across the bolts, but never less than one
             // 30 fps frame. For example, 0.15 s over 2 bolts gives 0.075 s, while 0.05 s over 2
             // bolts is raised to 0.0333 s.
-            float manager_singleboltduration = Mathf.Max(0.033333335f, (duration / count));
+            float singleBoltDuration = Mathf.Max(0.033333335f, (duration / count));
             float manager_fadepercent = 0.5f;
             float manager_growthmultipler = 0f;
             Color lightningColor = BackcolorView.ColorFlash2;
@@ -331,21 +331,21 @@ namespace BlockingFiveNamespace {
                 // count was already decremented by the loop test, so with count 2 the first bolt
                 // sees 1 and keeps the exact duration. Later bolts get a random 80–120% of it.
                 p.LifeTime = (count == 1) ? 
-                            manager_singleboltduration : 
-                            (manager_singleboltduration * ((((float)(randomStuff.NextDouble())) * 0.4f) + 0.8f));
-                p.Delay = start_thing;
+                            singleBoltDuration : 
+                            (singleBoltDuration * ((((float)(random.NextDouble())) * 0.4f) + 0.8f));
+                p.Delay = boltDelay;
                 p.ChaosFactor = manager_randomness;
                 p.TrunkWidth = manager_minforkheight;
                 p.GlowIntensity = manager_glowIntensity;
                 p.GlowWidthMultiplier = manager_glowwidthmultipler;
                 p.Forkedness = manager_forkedness;
-                p.Random = randomStuff;
+                p.Random = random;
                 p.FadePercent = manager_fadepercent;
                 p.GrowthMultiplier = manager_growthmultipler;
                 _boltScript.CreateLightningBolt(p);
                 // Each following bolt starts 40–120% of one bolt duration after the previous one,
                 // so bolts may overlap or leave short gaps.
-                start_thing = (start_thing + (manager_singleboltduration * ((((float)(randomStuff.NextDouble())) * 0.8f) + 0.4f)));
+                boltDelay = (boltDelay + (singleBoltDuration * ((((float)(random.NextDouble())) * 0.8f) + 0.4f)));
             }
             // The tint is restored after 1.5× the spark duration. Only Menu and Review are
             // restored because those are the only states where _isSparksOn is set. The next spark
