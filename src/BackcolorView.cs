@@ -298,20 +298,10 @@ namespace BlockingFiveNamespace {
             MasterAudio.PlaySound3DAtVector3AndForget("Zap_v", boltStart);
             float boltDelay = 0.0f;
             System.Random random = new System.Random();
-            Vector3 manager_start = boltStart;
-            Vector3 manager_end = boltEnd;
-            int manager_generations = 6;
-            float manager_randomness = 0.2063492f;
-            float manager_minforkheight = 0.012f;
-            float manager_glowIntensity = 0.7f;
-            float manager_glowwidthmultipler = 2f;
-            float manager_forkedness = 0.15f;
             // Each bolt lasts the total duration split across the bolts, but never less than one
             // 30 fps frame. For example, 0.15 s over 2 bolts gives 0.075 s, while 0.05 s over 2
             // bolts is raised to 0.0333 s.
             float singleBoltDuration = Mathf.Max(0.033333335f, (duration / count));
-            float manager_fadepercent = 0.5f;
-            float manager_growthmultipler = 0f;
             Color lightningColor = BackcolorView.ColorFlash2;
             // Longer sparks (over 0.1 s, drawn from 0.08–0.15 s) light the background with the
             // brighter Flash1 tint, and shorter ones use Flash2.
@@ -325,23 +315,23 @@ namespace BlockingFiveNamespace {
             ; (count-- > 0); 
             ) {
                 LightningBoltParameters p = new LightningBoltParameters();
-                p.Start = manager_start;
-                p.End = manager_end;
-                p.Generations = manager_generations;
+                p.Start = boltStart;
+                p.End = boltEnd;
+                p.Generations = 6;
                 // count was already decremented by the loop test, so with count 2 the first bolt
                 // sees 1 and keeps the exact duration. Later bolts get a random 80–120% of it.
                 p.LifeTime = (count == 1) ? 
                             singleBoltDuration : 
                             (singleBoltDuration * ((((float)(random.NextDouble())) * 0.4f) + 0.8f));
                 p.Delay = boltDelay;
-                p.ChaosFactor = manager_randomness;
-                p.TrunkWidth = manager_minforkheight;
-                p.GlowIntensity = manager_glowIntensity;
-                p.GlowWidthMultiplier = manager_glowwidthmultipler;
-                p.Forkedness = manager_forkedness;
+                p.ChaosFactor = 0.2063492f;
+                p.TrunkWidth = 0.012f;
+                p.GlowIntensity = 0.7f;
+                p.GlowWidthMultiplier = 2f;
+                p.Forkedness = 0.15f;
                 p.Random = random;
-                p.FadePercent = manager_fadepercent;
-                p.GrowthMultiplier = manager_growthmultipler;
+                p.FadePercent = 0.5f;
+                p.GrowthMultiplier = 0f;
                 _boltScript.CreateLightningBolt(p);
                 // Each following bolt starts 40–120% of one bolt duration after the previous one,
                 // so bolts may overlap or leave short gaps.
