@@ -162,16 +162,16 @@ namespace BlockingFiveNamespace {
                 ViewBindings.BindStateProperty<State>(this, Backcolor.BackcolorStateProperty, this.BackcolorStateChanged, _BackcolorStateOnlyWhenChanged);
             }
             if (_BindIntroSteps) {
-                ViewBindings.BindProperty<int>((IBindable)this, Backcolor.IntroStepsProperty, this.IntroStepsChanged, _IntroStepsOnlyWhenChanged);
+                ViewBindings.BindProperty<int>(this, Backcolor.IntroStepsProperty, this.IntroStepsChanged, _IntroStepsOnlyWhenChanged);
             }
             if (_BindIsShortcircuitActive) {
-                ViewBindings.BindProperty<bool>((IBindable)this, Backcolor.IsShortcircuitActiveProperty, this.IsShortcircuitActiveChanged, _IsShortcircuitActiveOnlyWhenChanged);
+                ViewBindings.BindProperty<bool>(this, Backcolor.IsShortcircuitActiveProperty, this.IsShortcircuitActiveChanged, _IsShortcircuitActiveOnlyWhenChanged);
             }
             if (_BindShortcircuitActivator) {
-                ViewBindings.BindProperty<UnityEngine.Vector2>((IBindable)this, Backcolor.ShortcircuitActivatorProperty, this.ShortcircuitActivatorChanged, _ShortcircuitActivatorOnlyWhenChanged);
+                ViewBindings.BindProperty<UnityEngine.Vector2>(this, Backcolor.ShortcircuitActivatorProperty, this.ShortcircuitActivatorChanged, _ShortcircuitActivatorOnlyWhenChanged);
             }
             if (_BindTimeWarningActivator) {
-                ViewBindings.BindProperty<float>((IBindable)this, Backcolor.TimeWarningActivatorProperty, this.TimeWarningActivatorChanged, _TimeWarningActivatorOnlyWhenChanged);
+                ViewBindings.BindProperty<float>(this, Backcolor.TimeWarningActivatorProperty, this.TimeWarningActivatorChanged, _TimeWarningActivatorOnlyWhenChanged);
             }
         }
         

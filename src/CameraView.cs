@@ -73,7 +73,7 @@ namespace BlockingFiveNamespace
             _camera = GetComponent<Camera>();
             // The follower is a plain transform that trails LookAt; the camera reads its y for
             // height and its x and z for the viewing direction.
-            _followerTransform = new GameObject("Follower").transform as Transform;
+            _followerTransform = new GameObject("Follower").transform;
             BehindCamera.GetComponent<Camera>().backgroundColor = Color.black;
 
             transform.position = new Vector3(0, _normalPosY, 0);

@@ -227,7 +227,7 @@ namespace BlockingFiveNamespace {
 			
 			// The pause between utterances ranges from 0 to 2 seconds, drawn from a linear
 			// distribution with slope -0.3.
-			var repeatDelay = (float)RandomFromDistribution.RandomRangeLinear(0, 2, -0.3f);
+			var repeatDelay = RandomFromDistribution.RandomRangeLinear(0, 2, -0.3f);
 			
 			// The group is read when the timer fires, not now, so a mood change takes effect on
 			// the next utterance.

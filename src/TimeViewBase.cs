@@ -107,7 +107,7 @@ namespace BlockingFiveNamespace {
                 ViewBindings.BindStateProperty<State>(this, Time.TimeStateProperty, this.TimeStateChanged, _TimeStateOnlyWhenChanged);
             }
             if (_BindDelay) {
-                ViewBindings.BindProperty<int>((IBindable)this, Time.DelayProperty, this.DelayChanged, _DelayOnlyWhenChanged);
+                ViewBindings.BindProperty<int>(this, Time.DelayProperty, this.DelayChanged, _DelayOnlyWhenChanged);
             }
         }
         
