@@ -232,8 +232,7 @@ namespace BlockingFiveNamespace {
         /// it is added. An unlisted NextTileState leaves TileState at its default.
         /// </summary>
         public override ViewBase TilesCreateView(ViewModel viewModel) {
-            ViewBase view = null;
-            view = InstantiateView(viewModel, Match.NextTilePosition, Quaternion.identity);
+            ViewBase view = InstantiateView(viewModel, Match.NextTilePosition, Quaternion.identity);
 
 			var tileViewModel = (TileViewModel)viewModel;
 
