@@ -140,16 +140,16 @@ namespace BlockingFiveNamespace {
         /// </summary>
         protected override void InitializeViewModel(uFrame.MVVM.ViewModel model) {
             base.InitializeViewModel(model);
-            var backcolorview = (BackcolorViewModel)model;
-            backcolorview.IntroSteps = this._IntroSteps;
-            backcolorview.IsP1Backcolor = this._IsP1Backcolor;
-            backcolorview.BackcolorFadeTime = this._BackcolorFadeTime;
-            backcolorview.IsShortcircuitActive = this._IsShortcircuitActive;
+            var viewModel = (BackcolorViewModel)model;
+            viewModel.IntroSteps = this._IntroSteps;
+            viewModel.IsP1Backcolor = this._IsP1Backcolor;
+            viewModel.BackcolorFadeTime = this._BackcolorFadeTime;
+            viewModel.IsShortcircuitActive = this._IsShortcircuitActive;
             // A missing camera view leaves GameCam null. "as" also gives null, rather than
             // throwing, when the fetched model is not a GameCameraViewModel.
-            backcolorview.GameCam = this._GameCam == null ? null : ViewService.FetchViewModel(this._GameCam) as GameCameraViewModel;
-            backcolorview.TimeWarningActivator = this._TimeWarningActivator;
-            backcolorview.ShortcircuitActivator = this._ShortcircuitActivator;
+            viewModel.GameCam = this._GameCam == null ? null : ViewService.FetchViewModel(this._GameCam) as GameCameraViewModel;
+            viewModel.TimeWarningActivator = this._TimeWarningActivator;
+            viewModel.ShortcircuitActivator = this._ShortcircuitActivator;
         }
         
         /// <summary>

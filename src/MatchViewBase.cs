@@ -271,41 +271,41 @@ namespace BlockingFiveNamespace
         protected override void InitializeViewModel(uFrame.MVVM.ViewModel model)
         {
             base.InitializeViewModel(model);
-            var item = (MatchViewModel)model;
-            item.NextTileId = this._NextTileId;
-            item.NextTileRow = this._NextTileRow;
-            item.NextTileColumn = this._NextTileColumn;
-            item.NextTilePosition = this._NextTilePosition;
-            item.NextTileState = this._NextTileState;
-            item.BoardFadeTime = this._BoardFadeTime;
-            item.ScoreP1 = this._ScoreP1;
-            item.ScoreP2 = this._ScoreP2;
-            item.BlocksP1 = this._BlocksP1;
-            item.BlocksP2 = this._BlocksP2;
-            item.IsP1Turn = this._IsP1Turn;
-            item.IsTouchAllowed = this._IsTouchAllowed;
-            item.IsBlocking = this._IsBlocking;
-            item.LastPosP1 = this._LastPosP1;
-            item.LastPosP2 = this._LastPosP2;
-            item.NumStartBlocks = this._NumStartBlocks;
-            item.NumBlocks = this._NumBlocks;
-            item.NumPlayedTiles = this._NumPlayedTiles;
-            item.NumP1Tiles = this._NumP1Tiles;
-            item.NumP2Tiles = this._NumP2Tiles;
-            item.NumMoveFailsP1 = this._NumMoveFailsP1;
-            item.NumMoveFailsP2 = this._NumMoveFailsP2;
-            item.NumMoves = this._NumMoves;
-            item.NumShortcircuits = this._NumShortcircuits;
-            item.NumBlockings = this._NumBlockings;
-            item.Matchtime = this._Matchtime;
-            item.IsMatchtime = this._IsMatchtime;
-            item.Matchstats = this._Matchstats;
-            item.FirstTo = this._FirstTo;
+            var viewModel = (MatchViewModel)model;
+            viewModel.NextTileId = this._NextTileId;
+            viewModel.NextTileRow = this._NextTileRow;
+            viewModel.NextTileColumn = this._NextTileColumn;
+            viewModel.NextTilePosition = this._NextTilePosition;
+            viewModel.NextTileState = this._NextTileState;
+            viewModel.BoardFadeTime = this._BoardFadeTime;
+            viewModel.ScoreP1 = this._ScoreP1;
+            viewModel.ScoreP2 = this._ScoreP2;
+            viewModel.BlocksP1 = this._BlocksP1;
+            viewModel.BlocksP2 = this._BlocksP2;
+            viewModel.IsP1Turn = this._IsP1Turn;
+            viewModel.IsTouchAllowed = this._IsTouchAllowed;
+            viewModel.IsBlocking = this._IsBlocking;
+            viewModel.LastPosP1 = this._LastPosP1;
+            viewModel.LastPosP2 = this._LastPosP2;
+            viewModel.NumStartBlocks = this._NumStartBlocks;
+            viewModel.NumBlocks = this._NumBlocks;
+            viewModel.NumPlayedTiles = this._NumPlayedTiles;
+            viewModel.NumP1Tiles = this._NumP1Tiles;
+            viewModel.NumP2Tiles = this._NumP2Tiles;
+            viewModel.NumMoveFailsP1 = this._NumMoveFailsP1;
+            viewModel.NumMoveFailsP2 = this._NumMoveFailsP2;
+            viewModel.NumMoves = this._NumMoves;
+            viewModel.NumShortcircuits = this._NumShortcircuits;
+            viewModel.NumBlockings = this._NumBlockings;
+            viewModel.Matchtime = this._Matchtime;
+            viewModel.IsMatchtime = this._IsMatchtime;
+            viewModel.Matchstats = this._Matchstats;
+            viewModel.FirstTo = this._FirstTo;
             // An unassigned Backcolor view gives a null model without calling ViewService. If the
             // fetched model is not a BackcolorViewModel, the 'as' cast also leaves Backcolor null
             // instead of throwing.
-            item.Backcolor = this._Backcolor == null ? null : ViewService.FetchViewModel(this._Backcolor) as BackcolorViewModel;
-            item.IsBoardUpdated = this._IsBoardUpdated;
+            viewModel.Backcolor = this._Backcolor == null ? null : ViewService.FetchViewModel(this._Backcolor) as BackcolorViewModel;
+            viewModel.IsBoardUpdated = this._IsBoardUpdated;
         }
 
         /// <summary>

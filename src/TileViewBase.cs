@@ -95,14 +95,14 @@ namespace BlockingFiveNamespace {
         /// </summary>
         protected override void InitializeViewModel(uFrame.MVVM.ViewModel model) {
             base.InitializeViewModel(model);
-            var tileview = (TileViewModel)model;
-            tileview.TileId = this._TileId;
-            tileview.TileRow = this._TileRow;
-            tileview.TileColumn = this._TileColumn;
-            tileview.TilePosition = this._TilePosition;
-            tileview.IsNoTouchTile = this._IsNoTouchTile;
-            tileview.scDelay = this._scDelay;
-            tileview.scDuration = this._scDuration;
+            var viewModel = (TileViewModel)model;
+            viewModel.TileId = this._TileId;
+            viewModel.TileRow = this._TileRow;
+            viewModel.TileColumn = this._TileColumn;
+            viewModel.TilePosition = this._TilePosition;
+            viewModel.IsNoTouchTile = this._IsNoTouchTile;
+            viewModel.scDelay = this._scDelay;
+            viewModel.scDuration = this._scDuration;
         }
         
         public override void Bind() {

@@ -94,11 +94,11 @@ namespace BlockingFiveNamespace {
         /// </summary>
         protected override void InitializeViewModel(uFrame.MVVM.ViewModel model) {
             base.InitializeViewModel(model);
-            var timeview = (TimeViewModel)model;
-            timeview.Delay = this._Delay;
-            timeview.DelayP1 = this._DelayP1;
-            timeview.DelayP2 = this._DelayP2;
-            timeview.IsDelayShortcircuit = this._IsDelayShortcircuit;
+            var viewModel = (TimeViewModel)model;
+            viewModel.Delay = this._Delay;
+            viewModel.DelayP1 = this._DelayP1;
+            viewModel.DelayP2 = this._DelayP2;
+            viewModel.IsDelayShortcircuit = this._IsDelayShortcircuit;
         }
         
         public override void Bind() {
