@@ -191,26 +191,26 @@ namespace BlockingFiveNamespace {
 		/// these types runs every matching hook in the order listed. A state matching none of them,
 		/// or a null state, runs no hook at all.
 		/// </summary>
-		public virtual void CameraStateChanged(State arg1) {
-			if (arg1 is CamIdle) {
+		public virtual void CameraStateChanged(State state) {
+			if (state is CamIdle) {
 				OnCamIdle();
 			}
-			if (arg1 is CamMenu) {
+			if (state is CamMenu) {
 				OnCamMenu();
 			}
-			if (arg1 is CamMatch) {
+			if (state is CamMatch) {
 				OnCamMatch();
 			}
-			if (arg1 is CamShortcircuit) {
+			if (state is CamShortcircuit) {
 				OnCamShortcircuit();
 			}
-			if (arg1 is CamWinline) {
+			if (state is CamWinline) {
 				OnCamWinline();
 			}
-			if (arg1 is CamReview) {
+			if (state is CamReview) {
 				OnCamReview();
 			}
-			if (arg1 is CamMatchintro) {
+			if (state is CamMatchintro) {
 				OnCamMatchintro();
 			}
 		}
@@ -232,11 +232,11 @@ namespace BlockingFiveNamespace {
 		}
 		public virtual void OnCamMatchintro() {
 		}
-		public virtual void CamLastPosP2Changed(Vector3 arg1) {
+		public virtual void CamLastPosP2Changed(Vector3 value) {
 		}
-		public virtual void SparkPositionChanged(Vector3 arg1) {
+		public virtual void SparkPositionChanged(Vector3 value) {
 		}
-		public virtual void CameraShakeActivatorChanged(Vector2 arg1) {
+		public virtual void CameraShakeActivatorChanged(Vector2 value) {
 		}
 		/// <summary>
 		/// The parameterless Execute methods build a fresh command each time, with only Sender set.

@@ -134,25 +134,25 @@ namespace BlockingFiveNamespace
         /// Separate ifs, not else-if: a state that is an instance of more than one of these types
         /// runs every matching hook, in this order. A null state runs none.
         /// </summary>
-        public virtual void GameStateChanged(State arg1)
+        public virtual void GameStateChanged(State state)
         {
-            if ((arg1 is GameIntro))
+            if ((state is GameIntro))
             {
                 this.OnGameIntro();
             }
-            if ((arg1 is GameMenu))
+            if ((state is GameMenu))
             {
                 this.OnGameMenu();
             }
-            if ((arg1 is GameMatch))
+            if ((state is GameMatch))
             {
                 this.OnGameMatch();
             }
-            if ((arg1 is GamePaused))
+            if ((state is GamePaused))
             {
                 this.OnGamePaused();
             }
-            if ((arg1 is GameLoading))
+            if ((state is GameLoading))
             {
                 this.OnGameLoading();
             }

@@ -117,36 +117,36 @@ namespace BlockingFiveNamespace {
         /// <summary>
         /// Handles the Hud HudStateChanged event.  Typecasts the current state to specific types and then calls its appropriate method.
         /// </summary>
-        /// <param name="arg1">Provides the state value.</param>
-        public virtual void HudStateChanged(Invert.StateMachine.State arg1) {
+        /// <param name="state">Provides the state value.</param>
+        public virtual void HudStateChanged(Invert.StateMachine.State state) {
             // These are independent ifs. A state matching more than one listed type runs every
             // matching handler. Unlisted states are ignored silently, so a new HUD state needs its
             // own branch.
-            if (arg1 is BlockingFiveNamespace.HudIdle) {
+            if (state is BlockingFiveNamespace.HudIdle) {
                 this.OnHudIdle();
             }
-            if (arg1 is BlockingFiveNamespace.HudSetup) {
+            if (state is BlockingFiveNamespace.HudSetup) {
                 this.OnHudSetup();
             }
-            if (arg1 is BlockingFiveNamespace.HudHide) {
+            if (state is BlockingFiveNamespace.HudHide) {
                 this.OnHudHide();
             }
-            if (arg1 is BlockingFiveNamespace.HudMove) {
+            if (state is BlockingFiveNamespace.HudMove) {
                 this.OnHudMove();
             }
-            if (arg1 is BlockingFiveNamespace.HudShortcircuit) {
+            if (state is BlockingFiveNamespace.HudShortcircuit) {
                 this.OnHudShortcircuit();
             }
-            if (arg1 is BlockingFiveNamespace.HudBlocking) {
+            if (state is BlockingFiveNamespace.HudBlocking) {
                 this.OnHudBlocking();
             }
-            if (arg1 is BlockingFiveNamespace.HudWinline) {
+            if (state is BlockingFiveNamespace.HudWinline) {
                 this.OnHudWinline();
             }
-            if (arg1 is BlockingFiveNamespace.HudMoveDone) {
+            if (state is BlockingFiveNamespace.HudMoveDone) {
                 this.OnHudMoveDone();
             }
-            if (arg1 is BlockingFiveNamespace.HudCollecting) {
+            if (state is BlockingFiveNamespace.HudCollecting) {
                 this.OnHudCollecting();
             }
         }

@@ -73,7 +73,7 @@ namespace BlockingFiveNamespace {
         /// <summary>
         /// Empty by default, so a subclass overrides it to react to each step.
         /// </summary>
-        public virtual void IntroStepChanged(int arg1) {
+        public virtual void IntroStepChanged(int value) {
         }
 
         public virtual void ExecuteIntroStart() {

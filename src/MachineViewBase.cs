@@ -112,38 +112,38 @@ namespace BlockingFiveNamespace {
         /// classes fires every matching hook, in the order listed. A null or unlisted state fires
         /// none.
         /// </summary>
-        public virtual void MachineStateChanged(State arg1) {
-            if ((arg1 is MacIdle)) {
+        public virtual void MachineStateChanged(State state) {
+            if ((state is MacIdle)) {
                 this.OnMacIdle();
             }
-            if ((arg1 is MacSeek)) {
+            if ((state is MacSeek)) {
                 this.OnMacSeek();
             }
-            if ((arg1 is MacMove)) {
+            if ((state is MacMove)) {
                 this.OnMacMove();
             }
-            if ((arg1 is MacWait)) {
+            if ((state is MacWait)) {
                 this.OnMacWait();
             }
-            if ((arg1 is MacBlock)) {
+            if ((state is MacBlock)) {
                 this.OnMacBlock();
             }
-            if ((arg1 is MacThink)) {
+            if ((state is MacThink)) {
                 this.OnMacThink();
             }
-            if ((arg1 is MacPanic)) {
+            if ((state is MacPanic)) {
                 this.OnMacPanic();
             }
-            if ((arg1 is MacHide)) {
+            if ((state is MacHide)) {
                 this.OnMacHide();
             }
-            if ((arg1 is MacReview)) {
+            if ((state is MacReview)) {
                 this.OnMacReview();
             }
-            if ((arg1 is MacWinline)) {
+            if ((state is MacWinline)) {
                 this.OnMacWinline();
             }
-            if ((arg1 is MacSetup)) {
+            if ((state is MacSetup)) {
                 this.OnMacSetup();
             }
         }

@@ -332,79 +332,79 @@ namespace BlockingFiveNamespace
         /// fires each matching hook, in the order listed here. A state that matches none of these
         /// types fires no hook at all.
         /// </summary>
-        public virtual void MatchStateChanged(State arg1)
+        public virtual void MatchStateChanged(State state)
         {
-            if (arg1 is MatchIdle)
+            if (state is MatchIdle)
             {
                 OnMatchIdle();
             }
 
-            if (arg1 is P1MoveDelay)
+            if (state is P1MoveDelay)
             {
                 OnP1MoveDelay();
             }
 
-            if (arg1 is MatchTurnShift)
+            if (state is MatchTurnShift)
             {
                 OnMatchTurnShift();
             }
 
-            if (arg1 is MatchShortcircuit)
+            if (state is MatchShortcircuit)
             {
                 OnMatchShortcircuit();
             }
 
-            if (arg1 is MatchWalkover)
+            if (state is MatchWalkover)
             {
                 OnMatchWalkover();
             }
 
-            if (arg1 is PlayerGaveUp)
+            if (state is PlayerGaveUp)
             {
                 OnPlayerGaveUp();
             }
 
-            if (arg1 is P2MoveDelay)
+            if (state is P2MoveDelay)
             {
                 OnP2MoveDelay();
             }
 
-            if (arg1 is MatchBlocking)
+            if (state is MatchBlocking)
             {
                 OnMatchBlocking();
             }
 
-            if (arg1 is MatchWinline)
+            if (state is MatchWinline)
             {
                 OnMatchWinline();
             }
 
-            if (arg1 is MatchMatchwin)
+            if (state is MatchMatchwin)
             {
                 OnMatchMatchwin();
             }
 
-            if (arg1 is PlayMoveDone)
+            if (state is PlayMoveDone)
             {
                 OnPlayMoveDone();
             }
 
-            if (arg1 is MatchRefreshBoard)
+            if (state is MatchRefreshBoard)
             {
                 OnMatchRefreshBoard();
             }
 
-            if (arg1 is MatchIntro)
+            if (state is MatchIntro)
             {
                 OnMatchIntro();
             }
 
-            if (arg1 is MatchSetup)
+            if (state is MatchSetup)
             {
                 OnMatchSetup();
             }
 
-            if (arg1 is MatchSetupShortcircuit)
+            if (state is MatchSetupShortcircuit)
             {
                 OnMatchSetupShortcircuit();
             }
@@ -480,34 +480,34 @@ namespace BlockingFiveNamespace
         /// Uses the same pattern as MatchStateChanged: independent type tests, hooks fired in
         /// listed order, and nothing done for an unlisted board state.
         /// </summary>
-        public virtual void BoardStateChanged(State arg1)
+        public virtual void BoardStateChanged(State state)
         {
-            if (arg1 is BoardTransparent)
+            if (state is BoardTransparent)
             {
                 OnBoardTransparent();
             }
 
-            if (arg1 is BoardNormal)
+            if (state is BoardNormal)
             {
                 OnBoardNormal();
             }
 
-            if (arg1 is BoardDark)
+            if (state is BoardDark)
             {
                 OnBoardDark();
             }
 
-            if (arg1 is BoardShortcircuit)
+            if (state is BoardShortcircuit)
             {
                 OnBoardShortcircuit();
             }
 
-            if (arg1 is BoardReview)
+            if (state is BoardReview)
             {
                 OnBoardReview();
             }
 
-            if (arg1 is BoardOptionsTransp)
+            if (state is BoardOptionsTransp)
             {
                 OnBoardOptionsTransp();
             }
@@ -576,7 +576,7 @@ namespace BlockingFiveNamespace
         /// Called only when _BindIsBlocking is set. With _IsBlockingOnlyWhenChanged, repeated equal
         /// values may be skipped.
         /// </summary>
-        public virtual void IsBlockingChanged(bool arg1)
+        public virtual void IsBlockingChanged(bool value)
         {
         }
 

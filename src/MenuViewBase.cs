@@ -162,42 +162,42 @@ namespace BlockingFiveNamespace {
         /// <summary>
         /// Handles the Menu MenuStateChanged event.  Typecasts the current state to specific types and then calls its appropriate method.
         /// </summary>
-        /// <param name="arg1">Provides the state value.</param>
-        public virtual void MenuStateChanged(Invert.StateMachine.State arg1) {
+        /// <param name="state">Provides the state value.</param>
+        public virtual void MenuStateChanged(Invert.StateMachine.State state) {
             // These are independent ifs, not else-if. A state type that is, or derives from, more
             // than one listed class triggers every matching handler. A state missing from this
             // list is ignored without error, so each new menu state needs its own branch.
-            if (arg1 is BlockingFiveNamespace.MenuIdle) {
+            if (state is BlockingFiveNamespace.MenuIdle) {
                 this.OnMenuIdle();
             }
-            if (arg1 is BlockingFiveNamespace.MenuMain) {
+            if (state is BlockingFiveNamespace.MenuMain) {
                 this.OnMenuMain();
             }
-            if (arg1 is BlockingFiveNamespace.MenuMatchIntroP1) {
+            if (state is BlockingFiveNamespace.MenuMatchIntroP1) {
                 this.OnMenuMatchIntroP1();
             }
-            if (arg1 is BlockingFiveNamespace.MenuReview) {
+            if (state is BlockingFiveNamespace.MenuReview) {
                 this.OnMenuReview();
             }
-            if (arg1 is BlockingFiveNamespace.MenuMatchOver) {
+            if (state is BlockingFiveNamespace.MenuMatchOver) {
                 this.OnMenuMatchOver();
             }
-            if (arg1 is BlockingFiveNamespace.MenuTutorialOver) {
+            if (state is BlockingFiveNamespace.MenuTutorialOver) {
                 this.OnMenuTutorialOver();
             }
-            if (arg1 is BlockingFiveNamespace.MenuMatchIntroP2) {
+            if (state is BlockingFiveNamespace.MenuMatchIntroP2) {
                 this.OnMenuMatchIntroP2();
             }
-            if (arg1 is BlockingFiveNamespace.MenuOptions) {
+            if (state is BlockingFiveNamespace.MenuOptions) {
                 this.OnMenuOptions();
             }
-            if (arg1 is BlockingFiveNamespace.MenuMatchIntro) {
+            if (state is BlockingFiveNamespace.MenuMatchIntro) {
                 this.OnMenuMatchIntro();
             }
-            if (arg1 is BlockingFiveNamespace.MenuMultiplayer) {
+            if (state is BlockingFiveNamespace.MenuMultiplayer) {
                 this.OnMenuMultiplayer();
             }
-            if (arg1 is BlockingFiveNamespace.MenuSetup) {
+            if (state is BlockingFiveNamespace.MenuSetup) {
                 this.OnMenuSetup();
             }
         }
@@ -271,8 +271,8 @@ namespace BlockingFiveNamespace {
         /// <summary>
         /// Called on the Menu viewmodel when  the IsMenuReady property changes.
         /// </summary>
-        /// <param name="arg1">The value of the property.</param>
-        public virtual void IsMenuReadyChanged(System.Boolean arg1) {
+        /// <param name="value">The value of the property.</param>
+        public virtual void IsMenuReadyChanged(System.Boolean value) {
         }
         
         /// <summary>
