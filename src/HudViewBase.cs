@@ -210,57 +210,57 @@ namespace BlockingFiveNamespace {
         /// publishes it on the matching signal.
         /// </summary>
         public virtual void ExecuteBlockingAlert() {
-            BlockingAlertCommand values = new BlockingAlertCommand();
-            values.Sender = this.HUD;
-            this.HUD.BlockingAlert.OnNext(values);
+            BlockingAlertCommand command = new BlockingAlertCommand();
+            command.Sender = this.HUD;
+            this.HUD.BlockingAlert.OnNext(command);
         }
         
         public virtual void ExecuteSetupHud() {
-            SetupHudCommand values = new SetupHudCommand();
-            values.Sender = this.HUD;
-            this.HUD.SetupHud.OnNext(values);
+            SetupHudCommand command = new SetupHudCommand();
+            command.Sender = this.HUD;
+            this.HUD.SetupHud.OnNext(command);
         }
         
         public virtual void ExecuteResumeHud() {
-            ResumeHudCommand values = new ResumeHudCommand();
-            values.Sender = this.HUD;
-            this.HUD.ResumeHud.OnNext(values);
+            ResumeHudCommand command = new ResumeHudCommand();
+            command.Sender = this.HUD;
+            this.HUD.ResumeHud.OnNext(command);
         }
         
         public virtual void ExecuteHideHud() {
-            HideHudCommand values = new HideHudCommand();
-            values.Sender = this.HUD;
-            this.HUD.HideHud.OnNext(values);
+            HideHudCommand command = new HideHudCommand();
+            command.Sender = this.HUD;
+            this.HUD.HideHud.OnNext(command);
         }
         
         public virtual void ExecuteMoveDoneHud() {
-            MoveDoneHudCommand values = new MoveDoneHudCommand();
-            values.Sender = this.HUD;
-            this.HUD.MoveDoneHud.OnNext(values);
+            MoveDoneHudCommand command = new MoveDoneHudCommand();
+            command.Sender = this.HUD;
+            this.HUD.MoveDoneHud.OnNext(command);
         }
         
         public virtual void ExecuteCollectingHud() {
-            CollectingHudCommand values = new CollectingHudCommand();
-            values.Sender = this.HUD;
-            this.HUD.CollectingHud.OnNext(values);
+            CollectingHudCommand command = new CollectingHudCommand();
+            command.Sender = this.HUD;
+            this.HUD.CollectingHud.OnNext(command);
         }
         
         public virtual void ExecuteShortcircuitHud() {
-            ShortcircuitHudCommand values = new ShortcircuitHudCommand();
-            values.Sender = this.HUD;
-            this.HUD.ShortcircuitHud.OnNext(values);
+            ShortcircuitHudCommand command = new ShortcircuitHudCommand();
+            command.Sender = this.HUD;
+            this.HUD.ShortcircuitHud.OnNext(command);
         }
         
         public virtual void ExecuteWinlineHud() {
-            WinlineHudCommand values = new WinlineHudCommand();
-            values.Sender = this.HUD;
-            this.HUD.WinlineHud.OnNext(values);
+            WinlineHudCommand command = new WinlineHudCommand();
+            command.Sender = this.HUD;
+            this.HUD.WinlineHud.OnNext(command);
         }
         
         public virtual void ExecuteOnBlockingHud() {
-            OnBlockingHudCommand values = new OnBlockingHudCommand();
-            values.Sender = this.HUD;
-            this.HUD.OnBlockingHud.OnNext(values);
+            OnBlockingHudCommand command = new OnBlockingHudCommand();
+            command.Sender = this.HUD;
+            this.HUD.OnBlockingHud.OnNext(command);
         }
         
         /// <summary>
@@ -341,10 +341,10 @@ namespace BlockingFiveNamespace {
         /// subscribers.
         /// </summary>
         public virtual void ExecuteGivingUp(System.Int32 arg) {
-            GivingUpCommand values = new GivingUpCommand();
-            values.Sender = this.HUD;
-            values.Argument = arg;
-            this.HUD.GivingUp.OnNext(values);
+            GivingUpCommand command = new GivingUpCommand();
+            command.Sender = this.HUD;
+            command.Argument = arg;
+            this.HUD.GivingUp.OnNext(command);
         }
         
         /// <summary>
@@ -352,24 +352,24 @@ namespace BlockingFiveNamespace {
         /// the overloads below.
         /// </summary>
         public virtual void ExecuteGuiHit(Boolean arg) {
-            GuiHitCommand values = new GuiHitCommand();
-            values.Sender = this.HUD;
-            values.Argument = arg;
-            this.HUD.GuiHit.OnNext(values);
+            GuiHitCommand command = new GuiHitCommand();
+            command.Sender = this.HUD;
+            command.Argument = arg;
+            this.HUD.GuiHit.OnNext(command);
         }
         
         public virtual void ExecuteOnTutorialHud(string arg) {
-            OnTutorialHudCommand values = new OnTutorialHudCommand();
-            values.Sender = this.HUD;
-            values.Argument = arg;
-            this.HUD.OnTutorialHud.OnNext(values);
+            OnTutorialHudCommand command = new OnTutorialHudCommand();
+            command.Sender = this.HUD;
+            command.Argument = arg;
+            this.HUD.OnTutorialHud.OnNext(command);
         }
         
         public virtual void ExecuteOnShowOptionsHud(Boolean arg) {
-            OnShowOptionsHudCommand values = new OnShowOptionsHudCommand();
-            values.Sender = this.HUD;
-            values.Argument = arg;
-            this.HUD.OnShowOptionsHud.OnNext(values);
+            OnShowOptionsHudCommand command = new OnShowOptionsHudCommand();
+            command.Sender = this.HUD;
+            command.Argument = arg;
+            this.HUD.OnShowOptionsHud.OnNext(command);
         }
     }
 }

@@ -280,93 +280,93 @@ namespace BlockingFiveNamespace {
         /// publishes it on the matching signal.
         /// </summary>
         public virtual void ExecuteMenuMachine() {
-            MenuMachineCommand values = new MenuMachineCommand();
-            values.Sender = this.Menu;
-            this.Menu.MenuMachine.OnNext(values);
+            MenuMachineCommand command = new MenuMachineCommand();
+            command.Sender = this.Menu;
+            this.Menu.MenuMachine.OnNext(command);
         }
         
         public virtual void ExecuteMenuHotseat() {
-            MenuHotseatCommand values = new MenuHotseatCommand();
-            values.Sender = this.Menu;
-            this.Menu.MenuHotseat.OnNext(values);
+            MenuHotseatCommand command = new MenuHotseatCommand();
+            command.Sender = this.Menu;
+            this.Menu.MenuHotseat.OnNext(command);
         }
         
         public virtual void ExecuteMenuTutorial() {
-            MenuTutorialCommand values = new MenuTutorialCommand();
-            values.Sender = this.Menu;
-            this.Menu.MenuTutorial.OnNext(values);
+            MenuTutorialCommand command = new MenuTutorialCommand();
+            command.Sender = this.Menu;
+            this.Menu.MenuTutorial.OnNext(command);
         }
         
         public virtual void ExecuteMenuMultiplayer() {
-            MenuMultiplayerCommand values = new MenuMultiplayerCommand();
-            values.Sender = this.Menu;
-            this.Menu.MenuMultiplayer.OnNext(values);
+            MenuMultiplayerCommand command = new MenuMultiplayerCommand();
+            command.Sender = this.Menu;
+            this.Menu.MenuMultiplayer.OnNext(command);
         }
         
         public virtual void ExecuteMenuSetupMatch() {
-            MenuSetupMatchCommand values = new MenuSetupMatchCommand();
-            values.Sender = this.Menu;
-            this.Menu.MenuSetupMatch.OnNext(values);
+            MenuSetupMatchCommand command = new MenuSetupMatchCommand();
+            command.Sender = this.Menu;
+            this.Menu.MenuSetupMatch.OnNext(command);
         }
         
         public virtual void ExecuteMenuStartMatch() {
-            MenuStartMatchCommand values = new MenuStartMatchCommand();
-            values.Sender = this.Menu;
-            this.Menu.MenuStartMatch.OnNext(values);
+            MenuStartMatchCommand command = new MenuStartMatchCommand();
+            command.Sender = this.Menu;
+            this.Menu.MenuStartMatch.OnNext(command);
         }
         
         public virtual void ExecuteMenuBack() {
-            MenuBackCommand values = new MenuBackCommand();
-            values.Sender = this.Menu;
-            this.Menu.MenuBack.OnNext(values);
+            MenuBackCommand command = new MenuBackCommand();
+            command.Sender = this.Menu;
+            this.Menu.MenuBack.OnNext(command);
         }
         
         public virtual void ExecuteMenuReturn() {
-            MenuReturnCommand values = new MenuReturnCommand();
-            values.Sender = this.Menu;
-            this.Menu.MenuReturn.OnNext(values);
+            MenuReturnCommand command = new MenuReturnCommand();
+            command.Sender = this.Menu;
+            this.Menu.MenuReturn.OnNext(command);
         }
         
         public virtual void ExecuteMatchIntroMenu() {
-            MatchIntroMenuCommand values = new MatchIntroMenuCommand();
-            values.Sender = this.Menu;
-            this.Menu.MatchIntroMenu.OnNext(values);
+            MatchIntroMenuCommand command = new MatchIntroMenuCommand();
+            command.Sender = this.Menu;
+            this.Menu.MatchIntroMenu.OnNext(command);
         }
         
         public virtual void ExecuteMatchOverMenu() {
-            MatchOverMenuCommand values = new MatchOverMenuCommand();
-            values.Sender = this.Menu;
-            this.Menu.MatchOverMenu.OnNext(values);
+            MatchOverMenuCommand command = new MatchOverMenuCommand();
+            command.Sender = this.Menu;
+            this.Menu.MatchOverMenu.OnNext(command);
         }
         
         public virtual void ExecuteReviewMenu() {
-            ReviewMenuCommand values = new ReviewMenuCommand();
-            values.Sender = this.Menu;
-            this.Menu.ReviewMenu.OnNext(values);
+            ReviewMenuCommand command = new ReviewMenuCommand();
+            command.Sender = this.Menu;
+            this.Menu.ReviewMenu.OnNext(command);
         }
         
         public virtual void ExecuteMainMenu() {
-            MainMenuCommand values = new MainMenuCommand();
-            values.Sender = this.Menu;
-            this.Menu.MainMenu.OnNext(values);
+            MainMenuCommand command = new MainMenuCommand();
+            command.Sender = this.Menu;
+            this.Menu.MainMenu.OnNext(command);
         }
         
         public virtual void ExecuteOptionsMenu() {
-            OptionsMenuCommand values = new OptionsMenuCommand();
-            values.Sender = this.Menu;
-            this.Menu.OptionsMenu.OnNext(values);
+            OptionsMenuCommand command = new OptionsMenuCommand();
+            command.Sender = this.Menu;
+            this.Menu.OptionsMenu.OnNext(command);
         }
         
         public virtual void ExecuteMenuFirstMove() {
-            MenuFirstMoveCommand values = new MenuFirstMoveCommand();
-            values.Sender = this.Menu;
-            this.Menu.MenuFirstMove.OnNext(values);
+            MenuFirstMoveCommand command = new MenuFirstMoveCommand();
+            command.Sender = this.Menu;
+            this.Menu.MenuFirstMove.OnNext(command);
         }
         
         public virtual void ExecuteSetupMenu() {
-            SetupMenuCommand values = new SetupMenuCommand();
-            values.Sender = this.Menu;
-            this.Menu.SetupMenu.OnNext(values);
+            SetupMenuCommand command = new SetupMenuCommand();
+            command.Sender = this.Menu;
+            this.Menu.SetupMenu.OnNext(command);
         }
         
         /// <summary>
@@ -471,27 +471,27 @@ namespace BlockingFiveNamespace {
         /// The argument is passed through unchanged. Nothing here checks it for null or empty.
         /// </summary>
         public virtual void ExecuteOnTutorialMenu(string arg) {
-            OnTutorialMenuCommand values = new OnTutorialMenuCommand();
-            values.Sender = this.Menu;
-            values.Argument = arg;
-            this.Menu.OnTutorialMenu.OnNext(values);
+            OnTutorialMenuCommand command = new OnTutorialMenuCommand();
+            command.Sender = this.Menu;
+            command.Argument = arg;
+            this.Menu.OnTutorialMenu.OnNext(command);
         }
         
         public virtual void ExecuteOnMatchoverMenu(string arg) {
-            OnMatchoverMenuCommand values = new OnMatchoverMenuCommand();
-            values.Sender = this.Menu;
-            values.Argument = arg;
-            this.Menu.OnMatchoverMenu.OnNext(values);
+            OnMatchoverMenuCommand command = new OnMatchoverMenuCommand();
+            command.Sender = this.Menu;
+            command.Argument = arg;
+            this.Menu.OnMatchoverMenu.OnNext(command);
         }
         
         /// <summary>
         /// The bool is stored as the command's Argument as it is.
         /// </summary>
         public virtual void ExecuteOnShowOptionsMenu(bool arg) {
-            OnShowOptionsMenuCommand values = new OnShowOptionsMenuCommand();
-            values.Sender = this.Menu;
-            values.Argument = arg;
-            this.Menu.OnShowOptionsMenu.OnNext(values);
+            OnShowOptionsMenuCommand command = new OnShowOptionsMenuCommand();
+            command.Sender = this.Menu;
+            command.Argument = arg;
+            this.Menu.OnShowOptionsMenu.OnNext(command);
         }
     }
 }
